@@ -1,0 +1,3 @@
+namespace Galtania.Framework.Windows.MVVM {
+	public abstract class AbstractViewModelBase : AbstractBusinessObjectBase {}
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+
+namespace Galtania.SLFramework.Windows.Wizard
+{
+    partial class WizardDialogContent
+    {
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace Galtania.Silverlight.Extensions.Converters
+{
+    public class IntCurrencyConverter : IValueConverter
+    {
+        public static readonly IntCurrencyConverter Instance = new IntCurrencyConverter();
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var i = value as int?;
+            if(!i.HasValue)
+            {
+                return null;
+            }
+
+            return Math.Round(i.Value / 100.0m, 2);
+        }
+
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var d = value as decimal?;
+
+            if (!d.HasValue)
+            {
+                if (value is string)
+                {
+                    d = decimal.Parse((string)value);
+                }
+                
+                if(!d.HasValue)
+                {
+                    return null;
+                }
+            }
+
+            return decimal.ToInt32(Math.Round(d.Value * 100.0m));
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using Galtania.Framework.Windows.MVVM.Commands;
+
+namespace Galtania.Framework.WPFNetCore.Extensions.Commands
+{
+    public class GridMenuRelayCommand : RelayCommand
+    {
+        public GridMenuRelayCommand(Action action, [CallerMemberName] string name = null)
+            : base(action, name)
+        {
+            Name = name;
+        }
+        public GridMenuRelayCommand(Action executeAction, Func<bool> canExecuteAction, [CallerMemberName] string name = null)
+            : base(executeAction, canExecuteAction, name)
+        {
+            Name = name;
+        }
+
+
+        public Visibility Visibility { get; set; }
+
+        private bool _IsExecutable = true;
+        public bool IsExecutable
+        {
+            get => _IsExecutable;
+            set
+            {
+                if (_IsExecutable != value)
+                {
+                    _IsExecutable = value;
+                    RaiseCanExecuteChanged();
+                }
+            }
+        }
+
+        public override bool CanExecute(object parameter)
+        {
+            return IsExecutable;
+        }
+
+        protected bool HasCanExecuteAction => true;
+
+        public string Name { get; set; }
+    }
+}
