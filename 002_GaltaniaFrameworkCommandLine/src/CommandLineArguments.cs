@@ -15,7 +15,7 @@ namespace Galtania.Framework.CommandLine
     public class CommandLineArguments
     {
         private static CommandLineArguments _Instance = null;
-        readonly Dictionary<string, CommandLineArgument> _ArgumentList = new Dictionary<string, CommandLineArgument>();
+        readonly Dictionary<string, CommandLineArgument> _ArgumentList = new Dictionary<string, CommandLineArgument>(StringComparer.OrdinalIgnoreCase);
         readonly List<string> _NonArgumentList = new List<string>();
 
         /// <summary>

@@ -337,7 +337,7 @@ namespace System
 					using (var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
 					{
 						plainTextBytes = new byte[cipherText.Length];
-						decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+						decryptedByteCount = cryptoStream.ReadAtLeast(plainTextBytes, plainTextBytes.Length, false);
 					}
 				}
 

@@ -1,6 +1,6 @@
 /*
  * Base for named commands whose execute and availability checks are delegates supplied by derived
- * classes. CanExecuteChanged subscriptions are kept only when an availability delegate exists. The
+ * classes. CanExecuteChanged subscriptions are kept only when HasCanExecuteAction is true. The
  * first subscriber causes a callback to be registered, on the delegate's target business object,
  * for each property that DependsOnPropertyAttribute lists for the delegate's method, and the last
  * unsubscribe removes those callbacks. A change of such a property then flows through
@@ -84,6 +84,12 @@ namespace Galtania.Framework.Windows.MVVM.Commands
 		/// </summary>
 		protected abstract Delegate CanExecuteDelegate { get; }
 
+		/// <summary>
+		/// Gets whether CanExecute can change, so that <see cref="CanExecuteChanged"/> handlers are kept.
+		/// By default <c>true</c> when a can execute delegate exists.
+		/// </summary>
+		protected virtual bool HasCanExecuteAction => CanExecuteDelegate != null;
+
 		/// <inheritdoc/>
 		public abstract bool CanExecute(object parameter);
 
@@ -95,9 +101,9 @@ namespace Galtania.Framework.Windows.MVVM.Commands
 		{
 			add
 			{
-				// Without an availability delegate, handlers are not stored and will never be
-				// called, and no property callbacks are registered.
-				if (CanExecuteDelegate != null)
+				// Without an availability check (HasCanExecuteAction), handlers are not stored and
+				// will never be called, and no property callbacks are registered.
+				if (HasCanExecuteAction)
 				{
 					// Registration happens only on the change from no subscribers to at least one,
 					// so the property callbacks are added once however many handlers subscribe.
@@ -111,7 +117,7 @@ namespace Galtania.Framework.Windows.MVVM.Commands
 			}
 			remove
 			{
-				if (CanExecuteDelegate != null)
+				if (HasCanExecuteAction)
 				{
 					// This mirrors add: with two subscribers, callbacks are removed only on the
 					// second removal. Removing a handler that was never added leaves the list

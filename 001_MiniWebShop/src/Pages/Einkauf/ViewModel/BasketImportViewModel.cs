@@ -67,7 +67,7 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
 		{
 			ProgressBarVisibility = Visibility.Visible;
 			// importiere jeweils Chunkweise alle Artikel
-			foreach (var chunk in ImportRows.Chunk(25))
+			foreach (var chunk in Enumerable.Chunk(ImportRows, 25))
 			{
 				var callParameter = new ObservableCollection<ShopService.BasketImportRow>(chunk);
 				foreach (var item in callParameter)

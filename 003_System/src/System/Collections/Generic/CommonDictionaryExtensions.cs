@@ -25,7 +25,7 @@ namespace System.Collections.Generic
 
 			if (second != null)
 				foreach (var item in second)
-					unionResult.Add(item.Key, item.Value);
+					unionResult.TryAdd(item.Key, item.Value);
 
 			return unionResult;
 		}
