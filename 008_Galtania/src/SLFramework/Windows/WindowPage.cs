@@ -102,15 +102,21 @@ namespace Galtania.SLFramework.Windows
             win.Content = dialogContent;
             win.Title = dialogContent.Title as string;
             win.SizeToContent = SizeToContent.WidthAndHeight;
+            // Closing the window by its own close button cancels the dialog, as the Window's close button does.
+            win.Closed += (sender, e) => { if (win.Content != null) { win.Content = null; dialogContent.Close(DialogResults.Cancel); } };
 
             win.ShowDialog();
         }
 
         public static void CloseRootPageDialog(DialogContent dialogContent)
         {
-            System.Windows.Window win = (System.Windows.Window)dialogContent.Parent;
+            System.Windows.Window win = dialogContent.Parent as System.Windows.Window;
 
-            win.Close();
+            if (win != null)
+            {
+                win.Content = null;
+                win.Close();
+            }
         }
 
         public void ShowOverlay(FrameworkElement overlayContent)
@@ -178,8 +184,8 @@ namespace Galtania.SLFramework.Windows
 
             var transform = new DoubleAnimation();
             transform.Duration = dur;
-            transform.From = showing ? -90 : 0;
-            transform.To = showing ? 0 : -90;
+            transform.From = showing ? 0 : 1;
+            transform.To = showing ? 1 : 0;
             transform.By = 3;
 
             var fade = new DoubleAnimation();
@@ -193,9 +199,13 @@ namespace Galtania.SLFramework.Windows
             sb.Children.Add(transform);
             sb.Children.Add(fade);
 
+            // The window unfolds about its horizontal centre line, as a projection rotating about X from -90 to 0 degrees shows it.
+            win.RenderTransformOrigin = new Point(0.5, 0.5);
+            win.RenderTransform = new ScaleTransform();
+            Storyboard.SetTarget(transform, win);
             Storyboard.SetTarget(fade, ContentDisabler);
-            Storyboard.SetTargetProperty(transform, new PropertyPath("(RotationX)"));
-            Storyboard.SetTargetProperty(fade, new PropertyPath("(Opacity)"));
+            Storyboard.SetTargetProperty(transform, new PropertyPath("(0).(1)", UIElement.RenderTransformProperty, ScaleTransform.ScaleYProperty));
+            Storyboard.SetTargetProperty(fade, new PropertyPath(UIElement.OpacityProperty));
 
             if (!showing)
                 sb.Completed += dialogAnimation_HideCompleted;

@@ -65,12 +65,12 @@ namespace Galtania.SLFramework.Windows.Wizard
 			get {
 				if(this.IsStepBeforeCurrent)
 					return this.IsValid
-						? new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.SLFramework.Windows;Component/Images/Checkmark2.png", UriKind.Relative))
-						: new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.SLFramework.Windows;Component/Images/WarningHS.png", UriKind.Relative));
+						? new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.Framework.Windows.WPFNetCore;Component/Images/Checkmark2.png", UriKind.Relative))
+						: new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.Framework.Windows.WPFNetCore;Component/Images/WarningHS.png", UriKind.Relative));
 				else if(this.IsCurrentStep)
 					return this.IsValid
-						? new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.SLFramework.Windows;Component/Images/RightArrowHS_green.png", UriKind.Relative))
-						: new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.SLFramework.Windows;Component/Images/RightArrowHS_red.png", UriKind.Relative));
+						? new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.Framework.Windows.WPFNetCore;Component/Images/RightArrowHS_green.png", UriKind.Relative))
+						: new System.Windows.Media.Imaging.BitmapImage(new Uri("/Galtania.Framework.Windows.WPFNetCore;Component/Images/RightArrowHS_red.png", UriKind.Relative));
 				else
 					return (null);
 			}
