@@ -1,0 +1,63 @@
+// Stand-in for Telerik UI for WPF, written from this project's callers: layout values of the
+// document model.
+using System.Windows;
+
+namespace Telerik.Windows.Documents.Layout
+{
+    /// <summary>Distances on the four sides, in device-independent pixels.</summary>
+    public struct Padding
+    {
+        public static readonly Padding Empty = new Padding(0);
+
+        public Padding(double uniform) : this(uniform, uniform, uniform, uniform)
+        {
+        }
+
+        public Padding(double left, double top, double right, double bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public double Left { get; }
+
+        public double Top { get; }
+
+        public double Right { get; }
+
+        public double Bottom { get; }
+
+        internal Thickness ToThickness()
+        {
+            return new Thickness(Left, Top, Right, Bottom);
+        }
+    }
+
+    public enum RadTextAlignment
+    {
+        Left,
+        Center,
+        Right,
+        Justify,
+    }
+
+    public static class PaddingThicknessExtensions
+    {
+        // Inside a Control (e.g. a RadWindow), "Padding.Empty" binds to the control's own Padding
+        // property, a Thickness; this extension lets it reach Padding.Empty all the same.
+        extension(Thickness thickness)
+        {
+            public Padding Empty => Padding.Empty;
+        }
+    }
+}
+
+namespace Telerik.Windows.Documents.UI
+{
+    public enum PrintMode
+    {
+        Native,
+    }
+}
