@@ -177,6 +177,7 @@ namespace MiniWebShop
             DispatcherUnhandledException += App_DispatcherUnhandledException;
 
             CommandLineArguments.CreateInstance(e.Args, AppCommandLine.AllowedArguments, false);
+            ServiceFactory.Instance.ServiceSettings = AppSettingsViewModel.Instance;
 
             // Styles for the views are added according primarly to the ApplicationTheme instead of the default fallback theme.
             // If the ApplicationTheme is set to Custom or Default then the default fallback theme would be applied to the controls inside the views without explici style setting.

@@ -5,7 +5,6 @@
  * leaves the panel unchanged.
  */
 using MiniWebShop.ShopService;
-using Galtania.Framework.WPF;
 using System;
 using System.Linq;
 using System.Windows;

@@ -180,7 +180,7 @@ namespace MiniWebShop.ShopService {
         public System.Collections.ObjectModel.ObservableCollection<DocumentInfo> BeipackzettelInfos {
             get {
 
-                if (_BeipackzettelInfos != null) {
+                if (_BeipackzettelInfos == null) {
                     UpdateBeipackzettel();
                 }
                 return _BeipackzettelInfos;
@@ -190,7 +190,7 @@ namespace MiniWebShop.ShopService {
         [XmlIgnore()]
         public System.Collections.ObjectModel.ObservableCollection<DocumentInfo> AdditionalDocumentInfos {
             get {
-                if (_AdditionalDocumentlInfos != null) {
+                if (_AdditionalDocumentlInfos == null) {
                     UpdateAdditionalinfos();
                 }
                 return _AdditionalDocumentlInfos;
@@ -354,7 +354,7 @@ namespace MiniWebShop.ShopService {
 		{
 			if (response.Body.GetAdditionalDocumentUrisResult == 0)
 			{
-                this._AdditionalDocumentlInfos = articleDetail.BeipackzettelInfos;
+                this._AdditionalDocumentlInfos = response.Body.documents;
 			}
 			else
 			{
@@ -368,7 +368,7 @@ namespace MiniWebShop.ShopService {
 		{
 			if (response.Body.GetBeipackUrisResult == 0)
 			{
-                this._BeipackzettelInfos = articleDetail.BeipackzettelInfos;
+                this._BeipackzettelInfos = response.Body.documents;
 			}
 			else
 			{

@@ -184,7 +184,7 @@ namespace Galtania.Silverlight.Extensions.Behaviors
 
 
             _Pzn2A3kCommand = new GridMenuRelayCommand(PassPZNsToA3000Artikeltaxe, "Artikel in Artikeltaxe anzeigen");
-            _Pzn2A3kStatisticCommand = new GridMenuRelayCommand(PassPZNsToA3000Statistik);
+            _Pzn2A3kStatisticCommand = new GridMenuRelayCommand(PassPZNsToA3000Statistik, "Artikel in Statistik anzeigen");
         }
 
         protected override void OnDetaching()

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using Galtania.Silverlight.Extensions.Behaviors;
 using Galtania.Silverlight.Extensions.Controls.Data;
 using Galtania.Framework.WPFNetCore.Extensions.Helpers;
-using Galtania.Silverlight.Extensions.Image;
 using Galtania.Silverlight.Extensions.TypeExtensions;
 using Galtania.Framework.Windows.MVVM.Commands;
 using Telerik.Windows.Controls;
@@ -227,8 +226,13 @@ namespace Galtania.Silverlight.Extensions.Controls
             {
                 btExcelExport.Click += btExcelExport_Click;
 
-                horizontalScrollbar.SizeChanged += horizontalScrollbar_SizeChanged;
-                verticalScrollbar.SizeChanged += verticalScrollbar_SizeChanged;
+                // WPF keeps the scroll bars inside the ScrollViewer's own template, so they are
+                // found only in templates that put them directly into the grid's template.
+                if (horizontalScrollbar != null && verticalScrollbar != null)
+                {
+                    horizontalScrollbar.SizeChanged += horizontalScrollbar_SizeChanged;
+                    verticalScrollbar.SizeChanged += verticalScrollbar_SizeChanged;
+                }
             }
             else
             {

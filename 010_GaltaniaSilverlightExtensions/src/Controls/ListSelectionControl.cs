@@ -80,7 +80,7 @@ namespace Galtania.Silverlight.Extensions.Controls
                 "HasAvailableItems",
                 typeof(bool),
                 typeof(ListSelectionControl),
-                new PropertyMetadata(null));
+                new PropertyMetadata(false));
 
         /// <summary>
         /// Gets whether or not to allow filtering on the selected items.
@@ -318,7 +318,7 @@ namespace Galtania.Silverlight.Extensions.Controls
 
         private void OnClicked(object sender, RoutedEventArgs e)
         {
-            var element = (FrameworkElement)((RadRoutedEventArgs)e).OriginalSource;
+            var element = e.OriginalSource as FrameworkElement;
             if (element != null)
             {
                 // If either the list button or one of its children is clicked,

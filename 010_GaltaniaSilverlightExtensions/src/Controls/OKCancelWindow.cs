@@ -28,6 +28,7 @@ namespace Galtania.Silverlight.Extensions.Controls
 
 		public OKCancelWindow() : base()
 		{
+			this.DefaultStyleKey = typeof(OKCancelWindow);
 			// The delegates are instance methods, so each command reads this window's current
 			// flags and external commands at the moment it is queried.
 			this._InternalOKCommand = new RelayCommand<object>(ExecuteOK, CanExecuteOK);

@@ -91,8 +91,8 @@ namespace Galtania.Silverlight.Extensions.Controls
 
         public const PageOrientation DefaultPageOrientation = PageOrientation.Portrait;
 
-        public static readonly Size PageSizeA5 = new Size(PageSizeA4.Width / 2, PageSizeA4.Height / 2);
         public static readonly Size PageSizeA4 = new Size(793.7, 1122.5); // 210 x 297 mm
+        public static readonly Size PageSizeA5 = new Size(PageSizeA4.Width / 2, PageSizeA4.Height / 2);
         public static readonly Size PageSizeA3 = new Size(PageSizeA4.Width * 2, PageSizeA4.Height * 2); // 420 x 594 mm - 16.53" x 23.38"
         public static readonly Size PageSizeA2 = new Size(PageSizeA4.Width * 4, PageSizeA4.Height * 4);
         public static readonly Size PageSizeA1 = new Size(PageSizeA4.Width * 8, PageSizeA4.Height * 8);
@@ -632,11 +632,11 @@ namespace Galtania.Silverlight.Extensions.Controls
                         // An unknown tag or no selection gives zero margins, not the Normal
                         // default.
                         default:
-                            return Padding.Empty;
+                            return Telerik.Windows.Documents.Layout.Padding.Empty;
                     }
                 }
 
-                return Padding.Empty;
+                return Telerik.Windows.Documents.Layout.Padding.Empty;
             }
         }
 

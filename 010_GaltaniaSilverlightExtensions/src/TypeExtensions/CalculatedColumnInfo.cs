@@ -10,6 +10,19 @@ using Telerik.Windows.Controls.GridView;
 
 namespace Galtania.Silverlight.Extensions.TypeExtensions
 {
+    /// <summary>
+    /// A column the user defined by a formula over other columns ("[Umsatz] - [Einkauf]"), with
+    /// its header, menu category and number format.
+    /// </summary>
+    public class CalculatedColumnInfo
+    {
+        public string Header { get; set; }
+        public string Formula { get; set; }
+        public string Category { get; set; }
+        public StringFormatMode FormatMode { get; set; }
+        public string FormatString { get; set; }
+    }
+
     public interface ICalculatedColumnController
     {
         GridViewColumn CreateColumn(GridViewDataControl dataControl, CalculatedColumnInfo columnInfo);

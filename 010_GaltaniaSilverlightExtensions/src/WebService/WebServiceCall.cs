@@ -74,7 +74,7 @@ namespace Galtania.Silverlight.Extensions.WebService
         {
             lock (_LockObject)
             {
-                if (_State == WebServiceCallState.Running && _UserState == e.UserState)
+                if (_State == WebServiceCallState.Active && _UserState == e.UserState)
                 {
                     _DetachEventHandler?.Invoke(sender, this);
 
@@ -83,7 +83,7 @@ namespace Galtania.Silverlight.Extensions.WebService
 
                     Completed.RaiseEvent(this, new WebServiceCompletedEventArgs(_State));
                 }
-                else if(_State != WebServiceCallState.Running)
+                else if(_State != WebServiceCallState.Active)
                 {
                     _DetachEventHandler?.Invoke(sender, this);
                 }
@@ -94,7 +94,7 @@ namespace Galtania.Silverlight.Extensions.WebService
         {
             lock (_LockObject)
             {
-                if (_State == WebServiceCallState.Running)
+                if (_State == WebServiceCallState.Active)
                 {
                     _State = WebServiceCallState.Cancelled;
                     ConstructorInfo ctor = typeof(T).GetConstructor(new[] { typeof(object[]), typeof(Exception), typeof(bool), typeof(object) });

@@ -4,7 +4,6 @@
  * three online-help links use fixed absolute URLs. The troubleshooting, further-settings and
  * system-administration manuals are resolved against the service base address.
  */
-using MiniWebShop.ServiceReferenceMini;
 using System;
 using System.Windows;
 using System.Windows.Controls;

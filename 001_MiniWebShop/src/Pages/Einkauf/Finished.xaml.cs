@@ -1,5 +1,4 @@
 using Galtania.Framework.Logging;
-using Galtania.SLFramework.Navigation;
 using System;
 using System.Windows;
 using System.Windows.Controls;

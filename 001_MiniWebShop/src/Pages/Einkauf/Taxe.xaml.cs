@@ -20,7 +20,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using MiniWebShop.Controls;
-using MiniWebShop.Lib.Log;
 using MiniWebShop.Pages.Einkauf.ViewModel;
 using MiniWebShop.ShopService;
 using Galtania.Framework.Common;

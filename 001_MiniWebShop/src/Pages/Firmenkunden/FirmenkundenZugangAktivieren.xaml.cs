@@ -15,7 +15,6 @@ using System.Windows.Markup;
 
 using Telerik.Windows.Controls;
 
-using MiniWebShop.Core;
 using MiniWebShop.ShopService;
 
 namespace MiniWebShop.Pages.Firmenkunden

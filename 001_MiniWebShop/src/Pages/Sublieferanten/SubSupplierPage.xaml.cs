@@ -9,7 +9,6 @@
  * AssignedArticles collection in place and then sends it with the article flag set, so the UI list
  * and the saved data are the same objects.
  */
-using MiniWebShop.Framework;
 using MiniWebShop.ShopService;
 using Galtania.SLFramework.Windows;
 using System;
@@ -255,7 +254,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             }
             else if (response.Body.UpdateSubSupplierResult == -2)
             {
-                MiniWebShop.Pages.Page.Current.LogoutUser();
+                MiniWebShop.Page.Current.LogoutUser();
             }
             else
             {
@@ -283,7 +282,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             }
             else if (response.Body.GetAllSubSuppliersResult == -2)
             {
-                MiniWebShop.Pages.Page.Current.LogoutUser();
+                MiniWebShop.Page.Current.LogoutUser();
             }
             else
             {
@@ -306,7 +305,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             }
             else if (response.Body.DeleteSubSupplierResult == -2)
             {
-                MiniWebShop.Pages.Page.Current.LogoutUser();
+                MiniWebShop.Page.Current.LogoutUser();
             }
             else
             {
@@ -324,7 +323,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             }
             else if (response.Body.CreateSubSupplierResult == -2)
             {
-                MiniWebShop.Pages.Page.Current.LogoutUser();
+                MiniWebShop.Page.Current.LogoutUser();
             }
             else
             {
@@ -362,7 +361,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             }
             else if (response.Body.FindArticlesResult == -2)
             {
-                MiniWebShop.Pages.Page.Current.LogoutUser();
+                MiniWebShop.Page.Current.LogoutUser();
             }
             else
             {

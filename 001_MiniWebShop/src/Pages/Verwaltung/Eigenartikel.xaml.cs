@@ -10,7 +10,6 @@
 using MiniWebShop.ShopService;
 using Galtania.Silverlight.Extensions.Controls;
 using Galtania.Silverlight.Extensions.Structures;
-using Galtania.SLFramework.Tracking;
 using Galtania.SLFramework.Windows;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using MiniWebShop.ShopService;
-using Galtania.SLFramework.Windows.Utilities;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

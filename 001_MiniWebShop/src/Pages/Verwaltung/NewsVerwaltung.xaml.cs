@@ -442,6 +442,13 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
         {
             this.cboTarget.SelectedItem = null;
             this.cboTarget.IsEnabled = false;
+            // The cleared combo box leaves the message alone, so its target is reset here.
+            if (this.lbNews.SelectedItem is NewsMessage news && news.TargetUserName != null)
+            {
+                news.TargetUserName = null;
+                this.isEntryChanged = true;
+                this.SetButtons();
+            }
         }
         else if (sender == this.rdSpecialCustomer)
         {

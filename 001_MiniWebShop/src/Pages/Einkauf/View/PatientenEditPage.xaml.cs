@@ -3,7 +3,6 @@
  * selected patient on unload.
  */
 using Galtania.Framework.Windows.MVVM;
-using Galtania.Framework.Windows.MVVM.Controls;
 using MiniWebShop.Pages.Einkauf.ViewModel;
 
 namespace MiniWebShop.Pages.Einkauf.View

@@ -161,6 +161,8 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
                     _AddRezeptFotoCommand = new ActionCommand(async (cmdParam) =>
                     {
                         byte[] fileData = importRezeptImage();
+                        if (fileData == null)
+                            return;
                         var rezept = new ShopService.RezeptUploadData() { RezeptFotoRawData = fileData, FK_Warenkorb = FK_Warenkorb.ToString() };
 
                         IsBusy = true;

@@ -8,7 +8,6 @@
  */
 using MiniWebShop.ShopService;
 using Galtania.Framework.Windows.MVVM.Commands;
-using Galtania.Framework.Windows.WPFNetCore.Extensions.Messages;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

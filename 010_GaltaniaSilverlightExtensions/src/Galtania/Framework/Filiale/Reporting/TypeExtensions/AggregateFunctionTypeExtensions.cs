@@ -129,9 +129,9 @@ namespace Galtania.Framework.Filiale.Reporting.TypeExtensions
                 case AggregateFunctionType.Max:
                     return Expression.Call(typeof(Enumerable), "Max", new[] { sourceType }, itemsExpression, propertyExpression);
                 case AggregateFunctionType.First:
-                    return Expression.Call(typeof(Enumerable), "First", new[] { sourceType }, itemsExpression, propertyExpression);
+                    return Expression.Invoke(propertyExpression, Expression.Call(typeof(Enumerable), "First", new[] { sourceType }, itemsExpression));
                 case AggregateFunctionType.Last:
-                    return Expression.Call(typeof(Enumerable), "Last", new[] { sourceType }, itemsExpression, propertyExpression);
+                    return Expression.Invoke(propertyExpression, Expression.Call(typeof(Enumerable), "Last", new[] { sourceType }, itemsExpression));
                 default:
                     throw new ArgumentOutOfRangeException(nameof(aggregateFunctionType), "Unbekannte Aggregatfunktion");
             }
