@@ -42,16 +42,6 @@ namespace Telerik.Windows.Documents.Layout
         Right,
         Justify,
     }
-
-    public static class PaddingThicknessExtensions
-    {
-        // Inside a Control (e.g. a RadWindow), "Padding.Empty" binds to the control's own Padding
-        // property, a Thickness; this extension lets it reach Padding.Empty all the same.
-        extension(Thickness thickness)
-        {
-            public Padding Empty => Padding.Empty;
-        }
-    }
 }
 
 namespace Telerik.Windows.Documents.UI

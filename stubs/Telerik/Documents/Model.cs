@@ -184,24 +184,6 @@ namespace Telerik.Windows.Documents.Model
             }
             paragraph.Inlines.Add(inline);
         }
-
-        /// <summary>Shrinks images wider or taller than the text area of their section's page, keeping their proportions.</summary>
-        public void StretchImages()
-        {
-            foreach (var section in Sections)
-            {
-                var page = section.ActualPageSize;
-                var margin = section.ActualPageMargin;
-                double width = Math.Max(1, page.Width - margin.Left - margin.Right);
-                double height = Math.Max(1, page.Height - margin.Top - margin.Bottom);
-                foreach (var image in section.EnumerateChildrenOfType<ImageInline>())
-                {
-                    double scale = Math.Min(1, Math.Min(width / image.Width, height / image.Height));
-                    image.Width *= scale;
-                    image.Height *= scale;
-                }
-            }
-        }
     }
 
     public class Section : DocumentElement

@@ -40,7 +40,7 @@ namespace Galtania.Framework.WPFNetCore.Extensions.Commands
             return IsExecutable;
         }
 
-        protected bool HasCanExecuteAction => true;
+        protected override bool HasCanExecuteAction => true;
 
         public string Name { get; set; }
     }
