@@ -981,9 +981,9 @@ namespace MiniWebShop.ShopService {
 
         private string HerstellerField;
 
-        private int VKField;
+        private double VKField;
 
-        private int HauslistenVKField;
+        private double HauslistenVKField;
 
         private double AbdaVKField;
 
@@ -1000,10 +1000,10 @@ namespace MiniWebShop.ShopService {
         private bool ValidatePriceField;
 
         /// <summary>
-        /// Der Preis des Kunden in Euro: der Hauslistenpreis, wenn einer gesetzt ist, sonst der Verkaufspreis (beide in Cent).
+        /// Der Preis des Kunden in Euro: der Hauslistenpreis, wenn einer gesetzt ist, sonst der Verkaufspreis.
         /// </summary>
         public double Preis {
-            get { return (HauslistenVK > 0 ? HauslistenVK : VK) / 100.0; }
+            get { return HauslistenVK > 0 ? HauslistenVK : VK; }
         }
 
         /// <summary>
@@ -1159,7 +1159,7 @@ namespace MiniWebShop.ShopService {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute(Order=5)]
-        public int VK {
+        public double VK {
             get {
                 return this.VKField;
             }
@@ -1172,7 +1172,7 @@ namespace MiniWebShop.ShopService {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute(Order=6)]
-        public int HauslistenVK {
+        public double HauslistenVK {
             get {
                 return this.HauslistenVKField;
             }

@@ -1,11 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using Galtania.Framework.Windows.MVVM.Commands;
 
 namespace Galtania.Framework.WPFNetCore.Extensions.Commands
 {
-    public class GridMenuRelayCommand : RelayCommand
+    public class GridMenuRelayCommand : RelayCommand, INotifyPropertyChanged
     {
         public GridMenuRelayCommand(Action action, [CallerMemberName] string name = null)
             : base(action, name)
@@ -19,7 +20,19 @@ namespace Galtania.Framework.WPFNetCore.Extensions.Commands
         }
 
 
-        public Visibility Visibility { get; set; }
+        // The menu item binds its Visibility to this, and the menu sets it on every opening.
+        private Visibility _Visibility;
+        public Visibility Visibility
+        {
+            get => _Visibility;
+            set
+            {
+                _Visibility = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Visibility)));
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         private bool _IsExecutable = true;
         public bool IsExecutable
