@@ -135,6 +135,11 @@ namespace MiniWebShop
             mnuLogout.IsEnabled = true;
             App.Current.StatusBar.SetStatusText("Angemeldet als " + user.Name + ".", "OnLoggedIn");
 
+            // Taxe and WarenkorbPage take WSData's change events from their construction on, so
+            // they are made before the loads below answer.
+            GetPanel(typeof(Taxe));
+            GetPanel(typeof(WarenkorbPage));
+
             WSData.Instance.UpdatePricesList();
             WSData.Instance.WS_LoadBasket();
             WSData.Instance.UpdatePatienten();
@@ -156,6 +161,7 @@ namespace MiniWebShop
             _ = ServiceFactory.Instance.CallWebservice(service => service.LogoutUserAsync());
 
             App.Current.User = null;
+            WSData.Reset();
             currentPanel = null;
             panels.Clear();
             panelHost.Content = null;
@@ -234,13 +240,18 @@ namespace MiniWebShop
 
         private void ShowPanel(Type panelType)
         {
+            ShowPanel(GetPanel(panelType));
+        }
+
+        private BaseMiniWebShopPanel GetPanel(Type panelType)
+        {
             BaseMiniWebShopPanel panel;
             if (!panels.TryGetValue(panelType, out panel))
             {
                 panel = (BaseMiniWebShopPanel)Activator.CreateInstance(panelType);
                 panels.Add(panelType, panel);
             }
-            ShowPanel(panel);
+            return panel;
         }
 
         private void ShowPanel(BaseMiniWebShopPanel panel)

@@ -113,6 +113,7 @@ namespace MiniWebShop
             basicHttpBinding.SendTimeout = TimeSpan.FromMinutes(2);
             basicHttpBinding.MaxBufferSize = int.MaxValue;
             basicHttpBinding.MaxReceivedMessageSize = int.MaxValue;
+            basicHttpBinding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
             //allow persistent cookies for sessions
             basicHttpBinding.AllowCookies = true;
 

@@ -45,6 +45,15 @@ namespace MiniWebShop
         }
 
         /// <summary>
+        /// Drops the data of the logged-out user; the next access creates a new instance.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+        internal static void Reset()
+        {
+            instance = null;
+        }
+
+        /// <summary>
         /// The basket object is created once and never replaced. SetWarenkorb copies values into
         /// it, so views bound to Warenkorb keep the same reference across reloads.
         /// </summary>

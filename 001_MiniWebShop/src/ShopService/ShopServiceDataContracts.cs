@@ -311,6 +311,12 @@ namespace MiniWebShop.ShopService {
 
         private bool IsUsingWcfInterfaceField;
 
+        private Geschaeftsstelle GeschaeftsstelleField;
+
+        private WWSys WarenwirtschaftField;
+
+        private string KommentarField;
+
         /// <summary>
         /// Die Rechte des Profils sind die ihm gewährten Rechte.
         /// </summary>
@@ -346,6 +352,9 @@ namespace MiniWebShop.ShopService {
             EndeTestphaseField = other.EndeTestphaseField;
             RightsField = other.RightsField;
             IsUsingWcfInterfaceField = other.IsUsingWcfInterfaceField;
+            GeschaeftsstelleField = other.GeschaeftsstelleField;
+            WarenwirtschaftField = other.WarenwirtschaftField;
+            KommentarField = other.KommentarField;
             RaisePropertyChanged(string.Empty);
         }
 
@@ -539,6 +548,45 @@ namespace MiniWebShop.ShopService {
                 if ((this.IsUsingWcfInterfaceField.Equals(value) != true)) {
                     this.IsUsingWcfInterfaceField = value;
                     this.RaisePropertyChanged("IsUsingWcfInterface");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=14)]
+        public Geschaeftsstelle Geschaeftsstelle {
+            get {
+                return this.GeschaeftsstelleField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.GeschaeftsstelleField, value) != true)) {
+                    this.GeschaeftsstelleField = value;
+                    this.RaisePropertyChanged("Geschaeftsstelle");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(Order=15)]
+        public WWSys Warenwirtschaft {
+            get {
+                return this.WarenwirtschaftField;
+            }
+            set {
+                if ((this.WarenwirtschaftField.Equals(value) != true)) {
+                    this.WarenwirtschaftField = value;
+                    this.RaisePropertyChanged("Warenwirtschaft");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=16)]
+        public string Kommentar {
+            get {
+                return this.KommentarField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.KommentarField, value) != true)) {
+                    this.KommentarField = value;
+                    this.RaisePropertyChanged("Kommentar");
                 }
             }
         }

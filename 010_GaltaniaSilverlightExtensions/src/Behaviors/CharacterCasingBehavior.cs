@@ -88,6 +88,10 @@ namespace Galtania.Silverlight.Extensions.Behaviors
 			{
 				_TextBox = (TextBox)AssociatedObject;
 			}
+			else
+			{
+				AssociatedObject.Loaded += AssociatedObject_Loaded;
+			}
 			if (_TextBox != null)
 			{
 				_TextBox.TextChanged += _TextBox_TextChanged;

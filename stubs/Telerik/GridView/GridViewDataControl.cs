@@ -468,7 +468,10 @@ namespace Telerik.Windows.Controls.GridView
             {
                 Column = column;
                 column.Adapter = this;
-                BindingOperations.SetBinding(this, HeaderProperty, new Binding(nameof(GridViewColumn.Header)) { Source = column });
+                // The header shows in a GridViewHeaderCell, so a context menu finds the clicked column.
+                var headerCell = new GridViewHeaderCell { Column = column };
+                BindingOperations.SetBinding(headerCell, ContentControl.ContentProperty, new Binding(nameof(GridViewColumn.Header)) { Source = column });
+                Header = headerCell;
                 BindingOperations.SetBinding(this, VisibilityProperty, new Binding(nameof(GridViewColumn.IsVisible)) { Source = column, Converter = new BooleanToVisibilityConverter() });
                 IsReadOnly = column.IsReadOnly;
                 SortMemberPath = (column as GridViewBoundColumnBase)?.GetDataMemberName();

@@ -350,10 +350,10 @@ namespace MiniWebShop.Pages.Kundenstatistik
 							dialog.CanCancel = false;
 							dialog.OkButtonContent = "Schließen";
 
-							// The viewer only acts as a source: its content and data context are
-							// moved into the dialog, and only the dialog is shown.
+							// The viewer itself is the dialog's content; it carries the order as
+							// its data context.
 							var rezept = new RezeptViewer(order);
-							dialog.Content = rezept.Content;
+							dialog.Content = rezept;
 							dialog.DataContext = rezept.DataContext;
 							dialog.Show();
 						}
