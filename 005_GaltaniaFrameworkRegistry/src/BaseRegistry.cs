@@ -18,13 +18,6 @@ namespace Galtania.Framework.Registry
 
         private readonly Dictionary<string, object> _Cache = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
-        protected BaseRegistry()
-        {
-            _ValueChangedHandler = Registry_ValueChanged;
-        }
-
-        private readonly EventArrivedEventHandler _ValueChangedHandler;
-
         private static string CacheKey(string keyName, string valueName)
         {
             return keyName.TrimEnd('\\') + "|" + valueName;
@@ -53,7 +46,7 @@ namespace Galtania.Framework.Registry
             {
                 _Cache[cacheKey] = value;
             }
-            watcher.AddWatch(keyName, valueName, _ValueChangedHandler);
+            watcher.AddWatch(keyName, valueName, Registry_ValueChanged);
             return value ?? defaultValue;
         }
 

@@ -20,24 +20,10 @@ namespace Microsoft.Xaml.Behaviors
             item.Attach(_Owner);
         }
 
-        protected override void SetItem(int index, Behavior item)
-        {
-            this[index].Detach();
-            base.SetItem(index, item);
-            item.Attach(_Owner);
-        }
-
         protected override void RemoveItem(int index)
         {
             this[index].Detach();
             base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var behavior in this)
-                behavior.Detach();
-            base.ClearItems();
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * The content of ColorPickerControl's "Farbauswahl" window: a colour palette and a preview of the
- * chosen colour (template in Themes/Generic.xaml). SelectedColor binds two-way by default, so the
- * picker follows every choice at once.
+ * chosen colour (template in Themes/Generic.xaml). The picker binds SelectedColor two-way, so it
+ * follows every choice at once.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -11,8 +11,7 @@ namespace Galtania.Silverlight.Extensions.Controls
 {
     public class ColorEditorDialog : Control
     {
-        public static readonly DependencyProperty SelectedColorProperty = DependencyProperty.Register("SelectedColor", typeof(Color), typeof(ColorEditorDialog),
-            new FrameworkPropertyMetadata(Colors.Black, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public static readonly DependencyProperty SelectedColorProperty = DependencyProperty.Register("SelectedColor", typeof(Color), typeof(ColorEditorDialog), new PropertyMetadata(Colors.Black));
 
         public ColorEditorDialog()
         {

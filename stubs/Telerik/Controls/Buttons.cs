@@ -5,15 +5,12 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Data;
 using System.Windows.Input;
 
 namespace Telerik.Windows.Controls
 {
     public enum ButtonSize
     {
-        Small,
-        Medium,
         Large,
     }
 
@@ -114,34 +111,15 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    /// <summary>A button with a second part that opens its DropDownContent in a popup.</summary>
-    public class RadSplitButton : Button
+    /// <summary>A drop-down button whose popup opens from a second part (see Themes/Generic.xaml); a click on the button itself only clicks.</summary>
+    public class RadSplitButton : RadDropDownButton
     {
-        public static readonly DependencyProperty IsOpenProperty =
-            DependencyProperty.Register("IsOpen", typeof(bool), typeof(RadSplitButton),
-                new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
-
-        public static readonly DependencyProperty DropDownContentProperty =
-            DependencyProperty.Register("DropDownContent", typeof(object), typeof(RadSplitButton), new PropertyMetadata(null));
-
         public static readonly DependencyProperty DropDownWidthProperty =
             DependencyProperty.Register("DropDownWidth", typeof(double), typeof(RadSplitButton), new PropertyMetadata(double.NaN));
 
         static RadSplitButton()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(RadSplitButton), new FrameworkPropertyMetadata(typeof(RadSplitButton)));
-        }
-
-        public bool IsOpen
-        {
-            get { return (bool)GetValue(IsOpenProperty); }
-            set { SetValue(IsOpenProperty, value); }
-        }
-
-        public object DropDownContent
-        {
-            get { return GetValue(DropDownContentProperty); }
-            set { SetValue(DropDownContentProperty, value); }
         }
 
         public double DropDownWidth
@@ -158,28 +136,15 @@ namespace Telerik.Windows.Controls
 
     public class RadHyperlinkButton : Button
     {
-        public static readonly DependencyProperty NavigateUriProperty =
-            DependencyProperty.Register("NavigateUri", typeof(Uri), typeof(RadHyperlinkButton), new PropertyMetadata(null));
-
-        public static readonly DependencyProperty TargetNameProperty =
-            DependencyProperty.Register("TargetName", typeof(string), typeof(RadHyperlinkButton), new PropertyMetadata(null));
-
         static RadHyperlinkButton()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(RadHyperlinkButton), new FrameworkPropertyMetadata(typeof(RadHyperlinkButton)));
         }
 
-        public Uri NavigateUri
-        {
-            get { return (Uri)GetValue(NavigateUriProperty); }
-            set { SetValue(NavigateUriProperty, value); }
-        }
+        public Uri NavigateUri { get; set; }
 
-        public string TargetName
-        {
-            get { return (string)GetValue(TargetNameProperty); }
-            set { SetValue(TargetNameProperty, value); }
-        }
+        /// <summary>Kept only: the link always opens in the system's browser.</summary>
+        public string TargetName { get; set; }
 
         /// <summary>Raises Click, then opens NavigateUri (if set) in the system's browser.</summary>
         protected override void OnClick()
@@ -193,19 +158,11 @@ namespace Telerik.Windows.Controls
 
     public class RadRibbonButton : Button
     {
-        public static readonly DependencyProperty TextProperty =
-            DependencyProperty.Register("Text", typeof(string), typeof(RadRibbonButton), new PropertyMetadata(null));
-
-        public RadRibbonButton()
-        {
-            // The Text shows as content unless content is set.
-            SetBinding(ContentProperty, new Binding(nameof(Text)) { RelativeSource = RelativeSource.Self });
-        }
-
+        /// <summary>The text the button shows as its content.</summary>
         public string Text
         {
-            get { return (string)GetValue(TextProperty); }
-            set { SetValue(TextProperty, value); }
+            get { return Content as string; }
+            set { Content = value; }
         }
 
         protected override void OnClick()
@@ -216,27 +173,13 @@ namespace Telerik.Windows.Controls
 
     public class RadRibbonSplitButton : RadSplitButton
     {
-        public static readonly DependencyProperty TextProperty =
-            DependencyProperty.Register("Text", typeof(string), typeof(RadRibbonSplitButton), new PropertyMetadata(null));
-
-        public static readonly DependencyProperty SizeProperty =
-            DependencyProperty.Register("Size", typeof(ButtonSize), typeof(RadRibbonSplitButton), new PropertyMetadata(ButtonSize.Large));
-
-        public RadRibbonSplitButton()
-        {
-            SetBinding(ContentProperty, new Binding(nameof(Text)) { RelativeSource = RelativeSource.Self });
-        }
-
+        /// <summary>The text the button shows as its content.</summary>
         public string Text
         {
-            get { return (string)GetValue(TextProperty); }
-            set { SetValue(TextProperty, value); }
+            get { return Content as string; }
+            set { Content = value; }
         }
 
-        public ButtonSize Size
-        {
-            get { return (ButtonSize)GetValue(SizeProperty); }
-            set { SetValue(SizeProperty, value); }
-        }
+        public ButtonSize Size { get; set; }
     }
 }

@@ -14,7 +14,6 @@ namespace Telerik.Windows.Controls.Data.DataForm
 {
     public enum RadDataFormMode
     {
-        ReadOnly,
         Edit,
         AddNew,
     }

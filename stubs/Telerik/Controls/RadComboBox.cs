@@ -7,23 +7,12 @@ namespace Telerik.Windows.Controls
 {
     public class RadComboBox : ComboBox
     {
-        public static readonly DependencyProperty ClearSelectionButtonVisibilityProperty =
-            DependencyProperty.Register("ClearSelectionButtonVisibility", typeof(Visibility), typeof(RadComboBox), new PropertyMetadata(Visibility.Collapsed));
-
-        public Visibility ClearSelectionButtonVisibility
-        {
-            get { return (Visibility)GetValue(ClearSelectionButtonVisibilityProperty); }
-            set { SetValue(ClearSelectionButtonVisibilityProperty, value); }
-        }
+        /// <summary>Kept only: the stand-in shows no clear-selection button.</summary>
+        public Visibility ClearSelectionButtonVisibility { get; set; } = Visibility.Collapsed;
 
         protected override DependencyObject GetContainerForItemOverride()
         {
             return new RadComboBoxItem();
-        }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RadComboBoxItem;
         }
     }
 

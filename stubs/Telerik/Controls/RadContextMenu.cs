@@ -17,11 +17,6 @@ namespace Telerik.Windows.Controls
         /// <summary>Raised before the menu shows, while GetClickedElement already knows the clicked element.</summary>
         public event RoutedEventHandler Opening;
 
-        public static RadContextMenu GetContextMenu(DependencyObject element)
-        {
-            return (RadContextMenu)element.GetValue(ContextMenuProperty);
-        }
-
         public static void SetContextMenu(DependencyObject element, RadContextMenu value)
         {
             element.SetValue(ContextMenuProperty, value);
@@ -40,7 +35,7 @@ namespace Telerik.Windows.Controls
 
         private static void element_ContextMenuOpening(object sender, ContextMenuEventArgs e)
         {
-            var menu = GetContextMenu((DependencyObject)sender);
+            var menu = (RadContextMenu)((DependencyObject)sender).GetValue(ContextMenuProperty);
             if (menu == null)
                 return;
             menu._ClickedSource = e.OriginalSource as DependencyObject ?? Mouse.DirectlyOver as DependencyObject;

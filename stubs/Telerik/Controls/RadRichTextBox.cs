@@ -19,9 +19,6 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty DocumentProperty =
             DependencyProperty.Register("Document", typeof(RadDocument), typeof(RadRichTextBox), new PropertyMetadata(null, OnLayoutPropertyChanged));
 
-        public static readonly DependencyProperty IsReadOnlyProperty =
-            DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(RadRichTextBox), new PropertyMetadata(false));
-
         private DocumentViewer _Viewer;
         private XpsDocument _ShownXps;
         private Uri _ShownPackageUri;
@@ -41,11 +38,7 @@ namespace Telerik.Windows.Controls
         }
 
         /// <summary>The stand-in only shows documents, so this is kept but does not change what the box does.</summary>
-        public bool IsReadOnly
-        {
-            get { return (bool)GetValue(IsReadOnlyProperty); }
-            set { SetValue(IsReadOnlyProperty, value); }
-        }
+        public bool IsReadOnly { get; set; }
 
         /// <summary>Kept only: the box always shows text without a font size of its own in its FontSize and FontFamily.</summary>
         public bool DocumentInheritsDefaultStyleSettings { get; set; }

@@ -55,11 +55,6 @@ namespace Telerik.Windows.Controls
             return new RadTreeViewItem();
         }
 
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RadTreeViewItem;
-        }
-
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {
             base.PrepareContainerForItemOverride(element, item);
@@ -77,11 +72,6 @@ namespace Telerik.Windows.Controls
         protected override DependencyObject GetContainerForItemOverride()
         {
             return new RadTreeViewItem();
-        }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RadTreeViewItem;
         }
 
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
@@ -113,23 +103,11 @@ namespace Telerik.Windows.Controls
     /// <summary>A stack of RadPanelBarItems; in Single mode expanding one collapses the others.</summary>
     public class RadPanelBar : ItemsControl
     {
-        public static readonly DependencyProperty ExpandModeProperty =
-            DependencyProperty.Register("ExpandMode", typeof(ExpandMode), typeof(RadPanelBar), new PropertyMetadata(ExpandMode.Single));
-
-        public ExpandMode ExpandMode
-        {
-            get { return (ExpandMode)GetValue(ExpandModeProperty); }
-            set { SetValue(ExpandModeProperty, value); }
-        }
+        public ExpandMode ExpandMode { get; set; }
 
         protected override DependencyObject GetContainerForItemOverride()
         {
             return new RadPanelBarItem();
-        }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RadPanelBarItem;
         }
     }
 
@@ -174,11 +152,6 @@ namespace Telerik.Windows.Controls
         {
             return new RadGalleryItem();
         }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RadGalleryItem;
-        }
     }
 
     public class RadGalleryItem : ListBoxItem
@@ -203,14 +176,8 @@ namespace Telerik.Windows.Controls
 
     public class RadRibbonView : ItemsControl
     {
-        public static readonly DependencyProperty ApplicationButtonVisibilityProperty =
-            DependencyProperty.Register("ApplicationButtonVisibility", typeof(Visibility), typeof(RadRibbonView), new PropertyMetadata(Visibility.Visible));
-
-        public Visibility ApplicationButtonVisibility
-        {
-            get { return (Visibility)GetValue(ApplicationButtonVisibilityProperty); }
-            set { SetValue(ApplicationButtonVisibilityProperty, value); }
-        }
+        /// <summary>Kept only: the stand-in shows no application button.</summary>
+        public Visibility ApplicationButtonVisibility { get; set; }
     }
 
     public class RadRibbonTab : HeaderedItemsControl

@@ -69,10 +69,6 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public class GroupDescriptorCollection : ObservableCollection<IGroupDescriptor>
-    {
-    }
-
     public interface IGroup
     {
     }
@@ -102,10 +98,6 @@ namespace Telerik.Windows.Data
     }
 
     public interface IFilterDescriptor
-    {
-    }
-
-    public class CompositeFilterDescriptorCollection : RadObservableCollection<IFilterDescriptor>
     {
     }
 

@@ -64,15 +64,8 @@ namespace Telerik.Windows.Documents.UI
             };
             if (paragraph.HasFontSize)
                 result.FontSize = paragraph.FontSize;
-            AnnotationRangeEnd skipTo = null;
-            foreach (var inline in paragraph.Inlines)
+            foreach (var inline in paragraph.ShownInlines())
             {
-                if (skipTo != null)
-                {
-                    if (inline == skipTo)
-                        skipTo = null;
-                    continue;
-                }
                 switch (inline)
                 {
                     case Model.Span span:
@@ -82,9 +75,7 @@ namespace Telerik.Windows.Documents.UI
                         result.Inlines.Add(new InlineUIContainer(new Image { Source = image.ImageSource, Width = image.Width, Height = image.Height, Stretch = Stretch.Fill }));
                         break;
                     case FieldRangeStart fieldStart when fieldStart.Field is CodeBasedField field:
-                        // The field shows its text in place of the inlines up to its end.
                         result.Inlines.Add(new Run(field.GetDisplayText(pageNumber)));
-                        skipTo = fieldStart.End;
                         break;
                 }
             }
@@ -114,7 +105,7 @@ namespace Telerik.Windows.Documents.UI
                     var flowCell = new WTableCell
                     {
                         ColumnSpan = Math.Max(1, cell.ColumnSpan),
-                        Padding = table.CellPadding.ToThickness(),
+                        Padding = new Thickness(table.CellPadding.Left, table.CellPadding.Top, table.CellPadding.Right, table.CellPadding.Bottom),
                     };
                     if (cell.Background.A > 0)
                         flowCell.Background = new SolidColorBrush(cell.Background);

@@ -1,6 +1,5 @@
 // Stand-in for Telerik UI for WPF, written from this project's callers: layout values of the
 // document model.
-using System.Windows;
 
 namespace Telerik.Windows.Documents.Layout
 {
@@ -28,11 +27,6 @@ namespace Telerik.Windows.Documents.Layout
         public double Right { get; }
 
         public double Bottom { get; }
-
-        internal Thickness ToThickness()
-        {
-            return new Thickness(Left, Top, Right, Bottom);
-        }
     }
 
     public enum RadTextAlignment

@@ -2,19 +2,18 @@
 // plain object tree that the callers build and read; RadRichTextBox and PdfFormatProvider render it.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using Telerik.Windows.Data;
 using Telerik.Windows.Documents.Layout;
 
 namespace Telerik.Windows.Documents.Model
 {
     public enum DocumentLayoutMode
     {
-        Flow,
         Paged,
     }
 
@@ -29,10 +28,7 @@ namespace Telerik.Windows.Documents.Model
     {
         public XamlSerializableAttribute(string defaultValue)
         {
-            DefaultValue = defaultValue;
         }
-
-        public string DefaultValue { get; }
     }
 
     public abstract class DocumentElement
@@ -40,6 +36,11 @@ namespace Telerik.Windows.Documents.Model
         internal DocumentElement Parent { get; set; }
 
         internal virtual IEnumerable<DocumentElement> Children => Enumerable.Empty<DocumentElement>();
+
+        internal static void SetParent(DocumentElement element, DocumentElement parent)
+        {
+            element.Parent = parent;
+        }
 
         /// <summary>All descendants of type T, depth first in document order.</summary>
         public IEnumerable<T> EnumerateChildrenOfType<T>() where T : DocumentElement
@@ -54,64 +55,13 @@ namespace Telerik.Windows.Documents.Model
         }
     }
 
-    /// <summary>A collection that makes its owner the parent of the elements put into it.</summary>
-    public class DocumentElementCollection<T> : Collection<T> where T : DocumentElement
+    public class SectionCollection : OwnedCollection<Section, DocumentElement>
     {
-        private readonly DocumentElement _Owner;
-
-        internal DocumentElementCollection(DocumentElement owner)
-        {
-            _Owner = owner;
-        }
-
-        protected override void InsertItem(int index, T item)
-        {
-            item.Parent = _Owner;
-            base.InsertItem(index, item);
-        }
-
-        protected override void SetItem(int index, T item)
-        {
-            this[index].Parent = null;
-            item.Parent = _Owner;
-            base.SetItem(index, item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Parent = null;
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var item in this)
-                item.Parent = null;
-            base.ClearItems();
-        }
-    }
-
-    public class SectionCollection : DocumentElementCollection<Section>
-    {
-        internal SectionCollection(DocumentElement owner) : base(owner)
+        internal SectionCollection(DocumentElement owner) : base(owner, DocumentElement.SetParent)
         {
         }
 
         public Section First => Count > 0 ? this[0] : null;
-    }
-
-    public class BlockCollection : DocumentElementCollection<Block>
-    {
-        internal BlockCollection(DocumentElement owner) : base(owner)
-        {
-        }
-    }
-
-    public class InlineCollection : DocumentElementCollection<Inline>
-    {
-        internal InlineCollection(DocumentElement owner) : base(owner)
-        {
-        }
     }
 
     public class SpanProperties
@@ -194,10 +144,10 @@ namespace Telerik.Windows.Documents.Model
 
         public Section()
         {
-            Blocks = new BlockCollection(this);
+            Blocks = new OwnedCollection<Block, DocumentElement>(this, SetParent);
         }
 
-        public BlockCollection Blocks { get; }
+        public OwnedCollection<Block, DocumentElement> Blocks { get; }
 
         internal override IEnumerable<DocumentElement> Children => Blocks;
 
@@ -289,10 +239,10 @@ namespace Telerik.Windows.Documents.Model
 
         public Paragraph()
         {
-            Inlines = new InlineCollection(this);
+            Inlines = new OwnedCollection<Inline, DocumentElement>(this, SetParent);
         }
 
-        public InlineCollection Inlines { get; }
+        public OwnedCollection<Inline, DocumentElement> Inlines { get; }
 
         internal override IEnumerable<DocumentElement> Children => Inlines;
 
@@ -304,6 +254,24 @@ namespace Telerik.Windows.Documents.Model
         }
 
         internal bool HasFontSize => _FontSize.HasValue;
+
+        /// <summary>The inlines that show: a field start stands for the inlines up to its end.</summary>
+        internal IEnumerable<Inline> ShownInlines()
+        {
+            AnnotationRangeEnd skipTo = null;
+            foreach (var inline in Inlines)
+            {
+                if (skipTo != null)
+                {
+                    if (inline == skipTo)
+                        skipTo = null;
+                    continue;
+                }
+                if (inline is FieldRangeStart fieldStart && fieldStart.Field is CodeBasedField)
+                    skipTo = fieldStart.End;
+                yield return inline;
+            }
+        }
 
         public RadTextAlignment TextAlignment { get; set; }
 

@@ -99,15 +99,8 @@ namespace Telerik.Windows.Documents.FormatProviders.Pdf
             pdfParagraph.Format.SpaceAfter = Points(paragraph.SpacingAfter);
             if (paragraph.HasFontSize)
                 pdfParagraph.Format.Font.Size = Points(paragraph.FontSize);
-            AnnotationRangeEnd skipTo = null;
-            foreach (var inline in paragraph.Inlines)
+            foreach (var inline in paragraph.ShownInlines())
             {
-                if (skipTo != null)
-                {
-                    if (inline == skipTo)
-                        skipTo = null;
-                    continue;
-                }
                 switch (inline)
                 {
                     case Model.Span span:
@@ -120,7 +113,6 @@ namespace Telerik.Windows.Documents.FormatProviders.Pdf
                         break;
                     case FieldRangeStart fieldStart when fieldStart.Field is CodeBasedField field:
                         AddField(pdfParagraph, field);
-                        skipTo = fieldStart.End;
                         break;
                 }
             }

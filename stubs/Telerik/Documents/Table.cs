@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
+using Telerik.Windows.Data;
 using Telerik.Windows.Documents.Layout;
 
 namespace Telerik.Windows.Documents.Model
@@ -34,7 +35,6 @@ namespace Telerik.Windows.Documents.Model
 
     public enum TableLayoutMode
     {
-        AutoFit,
         Fixed,
     }
 
@@ -68,30 +68,16 @@ namespace Telerik.Windows.Documents.Model
         internal Border All { get; }
     }
 
-    public class TableRowCollection : DocumentElementCollection<TableRow>
-    {
-        internal TableRowCollection(DocumentElement owner) : base(owner)
-        {
-        }
-    }
-
-    public class TableCellCollection : DocumentElementCollection<TableCell>
-    {
-        internal TableCellCollection(DocumentElement owner) : base(owner)
-        {
-        }
-    }
-
     public class Table : Block
     {
         private readonly Dictionary<int, TableWidthUnit> _GridColumnWidths = new Dictionary<int, TableWidthUnit>();
 
         public Table()
         {
-            Rows = new TableRowCollection(this);
+            Rows = new OwnedCollection<TableRow, DocumentElement>(this, SetParent);
         }
 
-        public TableRowCollection Rows { get; }
+        public OwnedCollection<TableRow, DocumentElement> Rows { get; }
 
         internal override IEnumerable<DocumentElement> Children => Rows;
 
@@ -128,10 +114,10 @@ namespace Telerik.Windows.Documents.Model
     {
         public TableRow()
         {
-            Cells = new TableCellCollection(this);
+            Cells = new OwnedCollection<TableCell, DocumentElement>(this, SetParent);
         }
 
-        public TableCellCollection Cells { get; }
+        public OwnedCollection<TableCell, DocumentElement> Cells { get; }
 
         internal override IEnumerable<DocumentElement> Children => Cells;
     }
@@ -140,10 +126,10 @@ namespace Telerik.Windows.Documents.Model
     {
         public TableCell()
         {
-            Blocks = new BlockCollection(this);
+            Blocks = new OwnedCollection<Block, DocumentElement>(this, SetParent);
         }
 
-        public BlockCollection Blocks { get; }
+        public OwnedCollection<Block, DocumentElement> Blocks { get; }
 
         internal override IEnumerable<DocumentElement> Children => Blocks;
 

@@ -28,11 +28,6 @@ namespace Telerik.Windows.DragDrop
         private static readonly DependencyProperty DragStartPointProperty =
             DependencyProperty.RegisterAttached("DragStartPoint", typeof(Point?), typeof(DragDropManager), new PropertyMetadata(null));
 
-        public static bool GetAllowDrag(DependencyObject obj)
-        {
-            return (bool)obj.GetValue(AllowDragProperty);
-        }
-
         public static void SetAllowDrag(DependencyObject obj, bool value)
         {
             obj.SetValue(AllowDragProperty, value);

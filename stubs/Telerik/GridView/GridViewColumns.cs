@@ -241,43 +241,6 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    /// <summary>The grid's columns; a column added knows its grid.</summary>
-    public class GridViewColumnCollection : ObservableCollection<GridViewColumn>
-    {
-        private readonly GridViewDataControl _Owner;
-
-        internal GridViewColumnCollection(GridViewDataControl owner)
-        {
-            _Owner = owner;
-        }
-
-        protected override void InsertItem(int index, GridViewColumn item)
-        {
-            item.DataControl = _Owner;
-            base.InsertItem(index, item);
-        }
-
-        protected override void SetItem(int index, GridViewColumn item)
-        {
-            this[index].DataControl = null;
-            item.DataControl = _Owner;
-            base.SetItem(index, item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].DataControl = null;
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (GridViewColumn column in this)
-                column.DataControl = null;
-            base.ClearItems();
-        }
-    }
-
     public struct GridViewLength
     {
     }

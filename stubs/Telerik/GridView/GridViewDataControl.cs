@@ -54,7 +54,7 @@ namespace Telerik.Windows.Controls.GridView
         public GridViewDataControl()
         {
             Template = DefaultTemplate;
-            Columns = new GridViewColumnCollection(this);
+            Columns = new OwnedCollection<GridViewColumn, GridViewDataControl>(this, (column, grid) => column.DataControl = grid);
             Columns.CollectionChanged += (sender, e) => BuildColumns();
             SortDescriptors.CollectionChanged += (sender, e) => RefreshItems();
         }
@@ -87,7 +87,7 @@ namespace Telerik.Windows.Controls.GridView
             set { SetValue(SelectedItemProperty, value); }
         }
 
-        public GridViewColumnCollection Columns { get; }
+        public OwnedCollection<GridViewColumn, GridViewDataControl> Columns { get; }
 
         /// <summary>The items of ItemsSource in the order shown.</summary>
         public DataItemCollection Items { get; } = new DataItemCollection();
@@ -98,9 +98,9 @@ namespace Telerik.Windows.Controls.GridView
 
         public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
 
-        public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
+        public ObservableCollection<IGroupDescriptor> GroupDescriptors { get; } = new ObservableCollection<IGroupDescriptor>();
 
-        public CompositeFilterDescriptorCollection FilterDescriptors { get; } = new CompositeFilterDescriptorCollection();
+        public RadObservableCollection<IFilterDescriptor> FilterDescriptors { get; } = new RadObservableCollection<IFilterDescriptor>();
 
         public AggregateResultCollection AggregateResults { get; } = new AggregateResultCollection();
 
@@ -226,11 +226,10 @@ namespace Telerik.Windows.Controls.GridView
         /// <summary>Makes the cell current, in the DataGrid too, and its column the current column.</summary>
         internal void SetCurrentCell(GridViewCell cell)
         {
-            if (cell != null && _Grid != null && cell.Column.Adapter != null)
+            if (_Grid != null && cell.Column.Adapter != null)
                 _Grid.CurrentCell = new DataGridCellInfo(cell.DataContext, cell.Column.Adapter);
             CurrentCell = cell;
-            if (cell != null)
-                _CurrentColumn = cell.Column;
+            _CurrentColumn = cell.Column;
         }
 
         private void OnItemsSourceChanged(object oldValue, object newValue)

@@ -18,19 +18,13 @@ namespace Telerik.Windows.Controls.GridView
     /// <summary>Holds the element a column made for one item; it sits inside a cell of the grid's DataGrid.</summary>
     public class GridViewCell : GridViewCellBase
     {
-        /// <summary>Whether this is the grid's current cell; setting it makes the cell and its column current.</summary>
+        /// <summary>Setting it true makes the cell and its column the grid's current ones.</summary>
         public bool IsCurrent
         {
-            get { return Column?.DataControl?.CurrentCell == this; }
             set
             {
-                GridViewDataControl grid = Column?.DataControl;
-                if (grid == null)
-                    return;
                 if (value)
-                    grid.SetCurrentCell(this);
-                else if (grid.CurrentCell == this)
-                    grid.SetCurrentCell(null);
+                    Column?.DataControl?.SetCurrentCell(this);
             }
         }
     }

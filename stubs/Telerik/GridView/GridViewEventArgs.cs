@@ -119,25 +119,9 @@ namespace Telerik.Windows.Controls.GridView
         public string ColumnDelimiter { get; set; } = ",";
     }
 
-    public class ColumnGroupDescriptor : IGroupDescriptor
+    public class ColumnGroupDescriptor : GroupDescriptor
     {
-        private ListSortDirection? _SortDirection;
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
         public GridViewColumn Column { get; set; }
-
-        public object DisplayContent { get; set; }
-
-        public ListSortDirection? SortDirection
-        {
-            get { return _SortDirection; }
-            set
-            {
-                _SortDirection = value;
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(SortDirection)));
-            }
-        }
     }
 
     public class ColumnSortDescriptor : ISortDescriptor
@@ -149,7 +133,6 @@ namespace Telerik.Windows.Controls.GridView
 
     public enum GroupRenderMode
     {
-        Nested,
         Flat,
     }
 }

@@ -1,7 +1,7 @@
 namespace Galtania.Framework.Logging
 {
     /// <summary>
-    /// Schwere eines Logeintrags, aufsteigend. Ein LogWriter schreibt Einträge ab seinem MinLogLevel; Always wird immer geschrieben.
+    /// Schwere eines Logeintrags, aufsteigend. Ein FileLogWriter schreibt Einträge ab seinem MinLogLevel; Always wird immer geschrieben.
     /// </summary>
     public enum ErrorLevel
     {

@@ -1,5 +1,5 @@
 /*
- * Hands each log entry to every added LogWriter. StaticInstance is the process-wide logger; Instance
+ * Hands each log entry to every added FileLogWriter. StaticInstance is the process-wide logger; Instance
  * returns it and creates a default one on first use when none was set. Exceptions are written with
  * their type, message and inner exceptions, and with the stack trace unless an ILoggedException
  * says otherwise.
@@ -14,7 +14,7 @@ namespace Galtania.Framework.Logging
 {
     public class Logger
     {
-        private readonly List<LogWriter> _LogWriters = new List<LogWriter>();
+        private readonly List<FileLogWriter> _LogWriters = new List<FileLogWriter>();
 
         public static Logger StaticInstance { get; set; }
 
@@ -24,14 +24,14 @@ namespace Galtania.Framework.Logging
         }
 
         /// <summary>
-        /// Erstellt einen Logger ohne LogWriter; die Ziele werden mit <see cref="AddLogWriter"/> hinzugefügt.
+        /// Erstellt einen Logger ohne FileLogWriter; die Ziele werden mit <see cref="AddLogWriter"/> hinzugefügt.
         /// </summary>
         public static Logger CreateDefaultLogger()
         {
             return new Logger();
         }
 
-        public void AddLogWriter(LogWriter logWriter)
+        public void AddLogWriter(FileLogWriter logWriter)
         {
             if (logWriter == null)
             {
@@ -44,9 +44,9 @@ namespace Galtania.Framework.Logging
             }
         }
 
-        public void LogAlways(string message, string source = null)
+        public void LogAlways(string message)
         {
-            Log(ErrorLevel.Always, message, source);
+            Log(ErrorLevel.Always, message, null);
         }
 
         public void LogError(string message, string source = null)
@@ -54,14 +54,14 @@ namespace Galtania.Framework.Logging
             Log(ErrorLevel.Error, message, source);
         }
 
-        public void LogWarning(string message, string source = null)
+        public void LogWarning(string message)
         {
-            Log(ErrorLevel.Warning, message, source);
+            Log(ErrorLevel.Warning, message, null);
         }
 
-        public void LogInfo(string message, string source = null)
+        public void LogInfo(string message)
         {
-            Log(ErrorLevel.Info, message, source);
+            Log(ErrorLevel.Info, message, null);
         }
 
         public void LogException(Exception exception, string source = null)
@@ -89,7 +89,7 @@ namespace Galtania.Framework.Logging
         {
             var text = string.IsNullOrEmpty(source) ? message : source + ": " + message;
             var time = DateTime.Now;
-            LogWriter[] logWriters;
+            FileLogWriter[] logWriters;
             lock (_LogWriters)
             {
                 logWriters = _LogWriters.ToArray();
@@ -97,7 +97,7 @@ namespace Galtania.Framework.Logging
 
             foreach (var logWriter in logWriters)
             {
-                if (level == ErrorLevel.Always || level >= logWriter.MinLogLevel)
+                if (level >= logWriter.MinLogLevel)
                 {
                     logWriter.Write(time, level, text);
                 }

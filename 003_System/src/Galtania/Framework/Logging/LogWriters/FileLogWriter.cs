@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace Galtania.Framework.Logging.LogWriters
 {
-    public class FileLogWriter : LogWriter
+    public class FileLogWriter
     {
         private static readonly object _Lock = new object();
 
@@ -20,7 +20,12 @@ namespace Galtania.Framework.Logging.LogWriters
 
         public string FileName { get; set; }
 
-        public override void Write(DateTime time, ErrorLevel level, string text)
+        /// <summary>
+        /// Der <see cref="Logger"/> übergibt nur Einträge ab diesem Level.
+        /// </summary>
+        public ErrorLevel MinLogLevel { get; set; }
+
+        public void Write(DateTime time, ErrorLevel level, string text)
         {
             var line = time.ToString("yyyy-MM-dd HH:mm:ss.fff") + " [" + level + "] " + text + Environment.NewLine;
             lock (_Lock)

@@ -1,8 +1,7 @@
 /*
  * Shared rules of the mapping converters. Values from XAML arrive as text while bound values are
  * typed (an int 3 against the text "3", an enum against its name), so two values count as equal
- * when they are equal or read the same in invariant text, ignoring case. A result is turned into
- * the binding's target type so that e.g. "Collapsed" can feed a Visibility.
+ * when they are equal or read the same in invariant text, ignoring case.
  */
 using System;
 using System.Globalization;
@@ -16,11 +15,6 @@ namespace Galtania.Framework.Windows.MVVM.Converters
             return Equals(first, second)
                 || (first != null && second != null
                     && string.Equals(Convert.ToString(first, CultureInfo.InvariantCulture), Convert.ToString(second, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase));
-        }
-
-        public static object ToTarget(object value, Type targetType, CultureInfo culture)
-        {
-            return targetType == null ? value : value.ToType(targetType, culture);
         }
     }
 }

@@ -20,12 +20,12 @@ namespace Galtania.Framework.Windows.MVVM.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             object result = ConverterValues.AreEqual(value, CompareValue) ? EqualValue : NotEqualValue;
-            return ConverterValues.ToTarget(result, targetType, culture);
+            return result.ToType(targetType, culture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ConverterValues.AreEqual(value, EqualValue) ? ConverterValues.ToTarget(CompareValue, targetType, culture) : Binding.DoNothing;
+            return ConverterValues.AreEqual(value, EqualValue) ? CompareValue.ToType(targetType, culture) : Binding.DoNothing;
         }
     }
 }

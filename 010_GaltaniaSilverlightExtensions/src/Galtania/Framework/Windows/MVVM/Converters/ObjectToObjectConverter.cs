@@ -23,13 +23,13 @@ namespace Galtania.Framework.Windows.MVVM.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             ObjectPair pair = Mappings.FirstOrDefault(item => ConverterValues.AreEqual(item.First, value));
-            return pair != null ? ConverterValues.ToTarget(pair.Second, targetType, culture) : null;
+            return pair != null ? pair.Second.ToType(targetType, culture) : null;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             ObjectPair pair = Mappings.FirstOrDefault(item => ConverterValues.AreEqual(item.Second, value));
-            return pair != null ? ConverterValues.ToTarget(pair.First, targetType, culture) : null;
+            return pair != null ? pair.First.ToType(targetType, culture) : null;
         }
     }
 }
