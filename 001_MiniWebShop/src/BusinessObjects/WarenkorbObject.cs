@@ -14,41 +14,33 @@ namespace MiniWebShop.BusinessObjects
 {
     public class WarenkorbObject : INotifyPropertyChanged
     {
-        private DateTime _CreationDate;
-        private DateTime _OrderDate;
-        private string _GUID;
-        private string _Owner;
-        private string _Target;
         private string _Comment;
         private DateTime? _SupplyDate;
-        private DateTime _LastUpdateDate;
-        private string _LieferKorridor;
         private Patient _AssociatedPatient;
-        private Abholort _Abholort;
         private int _GesamtMenge;
         private double _GesamtPreis;
 
         private readonly ObservableCollection<OrderDetails> _Positionen = new ObservableCollection<OrderDetails>();
 
-        public DateTime CreationDate { get { return _CreationDate; } set { _CreationDate = value; RaisePropertyChanged("CreationDate"); } }
+        public DateTime CreationDate { get; set; }
 
-        public DateTime OrderDate { get { return _OrderDate; } set { _OrderDate = value; RaisePropertyChanged("OrderDate"); } }
+        public DateTime OrderDate { get; set; }
 
-        public string GUID { get { return _GUID; } set { _GUID = value; RaisePropertyChanged("GUID"); } }
+        public string GUID { get; set; }
 
-        public string Owner { get { return _Owner; } set { _Owner = value; RaisePropertyChanged("Owner"); } }
+        public string Owner { get; set; }
 
-        public string Target { get { return _Target; } set { _Target = value; RaisePropertyChanged("Target"); } }
+        public string Target { get; set; }
 
         public string Comment { get { return _Comment; } set { _Comment = value; RaisePropertyChanged("Comment"); } }
 
         public DateTime? SupplyDate { get { return _SupplyDate; } set { _SupplyDate = value; RaisePropertyChanged("SupplyDate"); } }
 
-        public DateTime LastUpdateDate { get { return _LastUpdateDate; } set { _LastUpdateDate = value; RaisePropertyChanged("LastUpdateDate"); } }
+        public DateTime LastUpdateDate { get; set; }
 
-        public string LieferKorridor { get { return _LieferKorridor; } set { _LieferKorridor = value; RaisePropertyChanged("LieferKorridor"); } }
+        public string LieferKorridor { get; set; }
 
-        public Abholort Abholort { get { return _Abholort; } set { _Abholort = value; RaisePropertyChanged("Abholort"); } }
+        public Abholort Abholort { get; set; }
 
         public Patient AssociatedPatient
         {

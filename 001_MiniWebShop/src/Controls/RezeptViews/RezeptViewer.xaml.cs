@@ -17,8 +17,7 @@ namespace MiniWebShop.Controls.RezeptViews
     public partial class RezeptViewer : RezeptBase
     {
         /// <summary>
-        /// The order is the DataContext of the form, so it moves along when a caller moves Content
-        /// and DataContext into a dialog.
+        /// The order is the DataContext of the form.
         /// </summary>
         public Order OrderAsRezeptContent
         {
