@@ -39,6 +39,14 @@ namespace MiniWebShop.ShopService {
         /// </summary>
         public bool WasLockedOut { get; set; }
 
+        public string Strasse {
+            get { return Profile == null ? null : Profile.Strasse; }
+        }
+
+        public string Plz {
+            get { return Profile == null ? null : Profile.Plz; }
+        }
+
         public string Ort {
             get { return Profile == null ? null : Profile.Ort; }
         }

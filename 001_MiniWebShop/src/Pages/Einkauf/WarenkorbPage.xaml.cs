@@ -119,7 +119,7 @@ namespace MiniWebShop.Pages.Einkauf
         /// Set from WSData's shipping-data event. Every assignment recomputes HasVersandDaten
         /// through VersandDaten_ValueChanged.
         /// </summary>
-        internal VersandDaten VersandDaten
+        public VersandDaten VersandDaten
         {
             get { return (VersandDaten)GetValue(VersandDatenProperty); }
             set

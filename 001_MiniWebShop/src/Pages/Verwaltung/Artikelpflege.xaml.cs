@@ -307,8 +307,10 @@ namespace MiniWebShop.Pages.Verwaltung
             }
 
             // Scrolls the supplier grid to its last item, where Remove_Click and RemoveAll_Click
-            // append the articles they move back. With 4 items, LastIndex finds index 3.
-            dgArticles.BringIndexIntoView((dgArticles.ItemsSource as ObservableList<ArticleDetails>).LastIndex(item => item == ((dgArticles.ItemsSource as ObservableList<ArticleDetails>).Last())));
+            // append the articles they move back. With 4 items, LastIndex finds index 3. Before a
+            // supplier search the grid has no list and nothing is scrolled.
+            if (dgArticles.ItemsSource != null)
+                dgArticles.BringIndexIntoView((dgArticles.ItemsSource as ObservableList<ArticleDetails>).LastIndex(item => item == ((dgArticles.ItemsSource as ObservableList<ArticleDetails>).Last())));
             App.Current.StatusBar.StopLoading();
             CalculateButtonVisibility();
 
