@@ -551,6 +551,17 @@ namespace MiniWebShop.Pages.Einkauf
             this.SearchTimer.Start();
         }
 
+        private void btSearch_Click(object sender, RoutedEventArgs e)
+        {
+            this.SearchTimer.Stop();
+            this.txtSearchName.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+        }
+
+        private void Dokument_Click(object sender, RoutedEventArgs e)
+        {
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo((sender as RadHyperlinkButton).Tag as string) { UseShellExecute = true });
+        }
+
         private async void OnSelectionChanged(object sender, SelectionChangeEventArgs e)
         {
             var gridView = sender as ExtendedGridView;
@@ -563,6 +574,7 @@ namespace MiniWebShop.Pages.Einkauf
                     // The old tree is cleared before the request, so the previous article's
                     // indications are not shown while the new ones load.
                     this.IndikationTreeItems.Clear();
+                    detailsExpander.DataContext = new AbdaArticleDetail { PZN = articleDetail.Pzn };
                     var result = await ServiceFactory.Instance.CallWebservice<GetindikationInfoResponse>(service => service.GetindikationInfoAsync((articleDetail as ArticleDetails).Pzn));
                     if (result.IsSuccessful)
                     {
