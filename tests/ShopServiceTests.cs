@@ -160,6 +160,61 @@ namespace MiniWebShop.Tests
         }
 
         [Fact]
+        public async Task OwnProfile_LoadsThroughGetCustomerProfile_AndSavesTheEditsThroughUpdateCustomerProfile()
+        {
+            using SoapResponder responder = new SoapResponder((operation, _) => (operation == "GetCustomerProfile"
+                ? $"<GetCustomerProfileResponse xmlns=\"{Ns}\"><GetCustomerProfileResult>0</GetCustomerProfileResult><profile><IsApproved>true</IsApproved>" +
+                  "<IsLocked>false</IsLocked><CreationDate>2024-03-01T00:00:00</CreationDate><Email>meier@firma.example</Email><Username>meier</Username><Key>K7</Key>" +
+                  "<KundenNummer>42</KundenNummer><Vorname>Eva</Vorname><Nachname>Meier</Nachname><Strasse>Hafenstr. 1</Strasse><Plz>24103</Plz><Ort>Kiel</Ort>" +
+                  "<SuperProfileId>F1</SuperProfileId><Telefon>0431 123</Telefon><Betriebsstaettennr>0</Betriebsstaettennr><Arztnr>0</Arztnr></profile></GetCustomerProfileResponse>"
+                : $"<UpdateCustomerProfileResponse xmlns=\"{Ns}\"><UpdateCustomerProfileResult>0</UpdateCustomerProfileResult></UpdateCustomerProfileResponse>", null));
+
+            ServiceSoapClient client = CreateClient(responder.Uri);
+            CustomerProfile profile = (await client.GetCustomerProfileAsync()).Body.profile;
+            Assert.Equal(("K7", "meier", "Eva", "Meier", 24103, "Kiel", 42, "0431 123"),
+                (profile.Key, profile.Username, profile.Vorname, profile.Nachname, profile.Plz, profile.Ort, profile.KundenNummer, profile.Telefon));
+            profile.Strasse = "Am Markt 2";
+            profile.Plz = 25813;
+            profile.Ort = "Husum";
+            UpdateCustomerProfileResponse updated = await client.UpdateCustomerProfileAsync(profile);
+            client.Close();
+
+            XNamespace n = Ns;
+            XElement sent = responder.Requests[1].Body.Element(n + "profile");
+            Assert.Equal(("K7", "Eva", "Am Markt 2", "25813", "Husum"), ((string)sent.Element(n + "Key"), (string)sent.Element(n + "Vorname"),
+                (string)sent.Element(n + "Strasse"), (string)sent.Element(n + "Plz"), (string)sent.Element(n + "Ort")));
+            Assert.Equal(0, updated.Body.UpdateCustomerProfileResult);
+        }
+
+        [Fact]
+        public async Task CustomerData_AnUnlockedCustomerIsUpdated_ThenRemovedAndSentTheLoginByItsKeyAndName()
+        {
+            using SoapResponder responder = new SoapResponder((operation, _) =>
+                ($"<{operation}Response xmlns=\"{Ns}\"><{operation}Result>0</{operation}Result></{operation}Response>", null));
+
+            ServiceSoapClient client = CreateClient(responder.Uri);
+            CustomerProfile customer = new CustomerProfile()
+            {
+                Key = "K7", Username = "kunde1", SuperProfileId = "APO1", IsLocked = false, Arztnr = 123456789, Betriebsstaettennr = 987654321, Adresszusatz = "Praxis 2. OG"
+            };
+            int[] results =
+            {
+                (await client.UpdateCustomerProfileAsync(customer)).Body.UpdateCustomerProfileResult,
+                (await client.RemoveCustomerAsync(customer.Key)).Body.RemoveCustomerResult,
+                (await client.SendCustomerLoginAsync(customer.Username)).Body.SendCustomerLoginResult
+            };
+            client.Close();
+
+            XNamespace n = Ns;
+            XElement sent = responder.Requests[0].Body.Element(n + "profile");
+            Assert.Equal(("false", "123456789", "987654321", "Praxis 2. OG"), ((string)sent.Element(n + "IsLocked"), (string)sent.Element(n + "Arztnr"),
+                (string)sent.Element(n + "Betriebsstaettennr"), (string)sent.Element(n + "Adresszusatz")));
+            Assert.Equal(new[] { "RemoveCustomer:customer=K7", "SendCustomerLogin:customerName=kunde1" }, responder.Requests.Skip(1)
+                .Select(r => r.Operation + ":" + string.Join(",", r.Body.Elements().Select(e => (e.Name.Namespace == Ns ? e.Name.LocalName : e.Name.ToString()) + "=" + e.Value))));
+            Assert.Equal(new[] { 0, 0, 0 }, results);
+        }
+
+        [Fact]
         public void UserEdit_CancelRestoresUserAndProfileInPlace()
         {
             User user = new User() { Name = "apo1", EMail = "info@apotheke.example", Profile = new UserProfile() { Ort = "Kiel" } };

@@ -2227,13 +2227,17 @@ namespace MiniWebShop.ShopService
         [DataMember(Order = 0)]
         public int GetCustomerProfileResult;
 
+        [DataMember(EmitDefaultValue = false, Order = 1)]
+        public CustomerProfile profile;
+
         public GetCustomerProfileResponseBody()
         {
         }
 
-        public GetCustomerProfileResponseBody(int GetCustomerProfileResult)
+        public GetCustomerProfileResponseBody(int GetCustomerProfileResult, CustomerProfile profile)
         {
             this.GetCustomerProfileResult = GetCustomerProfileResult;
+            this.profile = profile;
         }
     }
 

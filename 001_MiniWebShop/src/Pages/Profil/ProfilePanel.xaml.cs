@@ -1,8 +1,11 @@
 /*
- * The logged-in user's own profile, as the session user the login loaded. UserProfilePlzValidator
- * checks German postcodes for CustomerProfile's validation.
+ * The logged-in user's own profile: Load fetches the CustomerProfile through GetCustomerProfile
+ * into CustomerProfileForm, which edits and saves it. Result code -2 logs the user out.
+ * UserProfilePlzValidator checks German postcodes for CustomerProfile's validation.
  */
 using System.Globalization;
+using System.Windows.Media;
+using MiniWebShop.ShopService;
 
 namespace MiniWebShop.Pages.Profil
 {
@@ -32,7 +35,33 @@ namespace MiniWebShop.Pages.Profil
 
         public override void Load()
         {
-            this.DataContext = App.Current.User;
+            WS_GetCustomerProfile();
+        }
+
+        async void WS_GetCustomerProfile()
+        {
+            App.Current.StatusBar.SetStatusText("Profil wird geladen...", "WS_GetCustomerProfile");
+            App.Current.StatusBar.StartLoading();
+
+            AsyncWSResult<GetCustomerProfileResponse> result = await ServiceFactory.Instance.CallWebservice(service => service.GetCustomerProfileAsync());
+            if (!result.IsSuccessful)
+            {
+                App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red, "WS_GetCustomerProfile");
+            }
+            else if (result.Data.Body.GetCustomerProfileResult == 0)
+            {
+                this.DataContext = result.Data.Body.profile;
+                App.Current.StatusBar.SetStatusText("Profil geladen.", "WS_GetCustomerProfile");
+            }
+            else if (result.Data.Body.GetCustomerProfileResult == -2)
+            {
+                Page.Current.LogoutUser();
+            }
+            else
+            {
+                App.Current.StatusBar.SetStatusText("Fehler beim Laden des Profils.", Colors.Red, "WS_GetCustomerProfile");
+            }
+            App.Current.StatusBar.StopLoading();
         }
     }
 }
