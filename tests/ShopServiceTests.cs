@@ -135,6 +135,20 @@ namespace MiniWebShop.Tests
         }
 
         [Fact]
+        public async Task StartPage_AppChangesParseFromStringItemsInTheServiceNamespace()
+        {
+            using SoapResponder responder = new SoapResponder((operation, _) => ($"<GetApplicationNewsResponse xmlns=\"{Ns}\"><GetApplicationNewsResult>0</GetApplicationNewsResult>" +
+                "<news><NewsBlocks><string>Neu: Rezeptfotos</string><string>Behoben: Druck der Bestellung</string></NewsBlocks></news></GetApplicationNewsResponse>", null));
+
+            ServiceSoapClient client = CreateClient(responder.Uri);
+            GetApplicationNewsResponse news = await client.GetApplicationNewsAsync();
+            client.Close();
+
+            Assert.Equal(XName.Get("GetApplicationNews", Ns), responder.Requests.Single().Body.Name);
+            Assert.Equal(new[] { "Neu: Rezeptfotos", "Behoben: Druck der Bestellung" }, news.Body.news.NewsBlocks);
+        }
+
+        [Fact]
         public void Basket_SumsUnitPriceTimesQuantity_AndBecomesTheOrderOfThePrescriptionView()
         {
             WarenkorbObject korb = new WarenkorbObject() { GUID = "K1" };

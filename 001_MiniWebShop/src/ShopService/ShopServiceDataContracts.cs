@@ -2662,10 +2662,10 @@ namespace MiniWebShop.ShopService {
     [DebuggerStepThroughAttribute()]
     [DataContractAttribute(Name="ApplicationNews", Namespace="http://www.galtania.de/MiniWebShopService")]
     public class ApplicationNews : System.Object, System.ComponentModel.INotifyPropertyChanged {
-        private System.Collections.ObjectModel.ObservableCollection<string> NewsBlocksField;
+        private ArrayOfString NewsBlocksField;
 
         [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false)]
-        public System.Collections.ObjectModel.ObservableCollection<string> NewsBlocks {
+        public ArrayOfString NewsBlocks {
             get {
                 return this.NewsBlocksField;
             }
