@@ -924,6 +924,10 @@ namespace MiniWebShop.ShopService {
 
         private bool IsVisibleField = true;
 
+        // The serializer creates the object without running the initialiser above.
+        [OnDeserializing]
+        private void ShowWhenDeserializing(StreamingContext context) { IsVisibleField = true; }
+
         public bool Equals(SubSupplierArticle other)
         {
             return other != null && string.Equals(ArticleId, other.ArticleId);
