@@ -32,10 +32,16 @@ namespace MiniWebShop.Controls
         {
             InitializeComponent();
 
-            // Takes the shared list now and reads it again whenever WSData raises
-            // PatientenChanged, so the picker always shows WSData's current collection.
+            // Takes the shared list now and, while loaded, reads it again whenever WSData raises
+            // PatientenChanged, so the picker shows WSData's current collection.
             this.Patienten = WSData.Instance.Patienten;
-            WSData.Instance.PatientenChanged += WSData_PatientenChanged;
+            this.Loaded += (s, e) =>
+            {
+                this.Patienten = WSData.Instance.Patienten;
+                WSData.Instance.PatientenChanged -= WSData_PatientenChanged;
+                WSData.Instance.PatientenChanged += WSData_PatientenChanged;
+            };
+            this.Unloaded += (s, e) => WSData.Instance.PatientenChanged -= WSData_PatientenChanged;
         }
 
 
