@@ -300,6 +300,7 @@ public partial class StatistikPanel : UserControl
 	{
 		using MemoryStream stream = new MemoryStream();
 		chartTelerikUmsatz.ExportToImage(stream, new PngBitmapEncoder());
+		stream.Position = 0;
 		BitmapImage bitmapImage = new BitmapImage();
 		bitmapImage.BeginInit();
 		// OnLoad makes EndInit read the whole stream at once, which is required because the stream
