@@ -34,8 +34,8 @@ namespace MiniWebShop.Converters
             if (value is string)
             {
                 // The display text must match exactly, case included.
-                var lieferart = Patient.AlleLieferarten.First(item => string.Equals(item.Value, (string)value));
-                return (object)lieferart.Key;
+                var lieferart = Patient.AlleLieferarten.Where(item => string.Equals(item.Value, (string)value)).Select(item => (object)item.Key).FirstOrDefault();
+                return lieferart;
             }
             var res = value as KeyValuePair<PatientWunschLieferart, string>?;
             if (res.HasValue) return res.Value.Key;
