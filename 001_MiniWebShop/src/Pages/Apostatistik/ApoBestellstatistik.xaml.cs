@@ -46,6 +46,7 @@ namespace MiniWebShop.Pages.Apostatistik
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler beim Laden der Statistikdaten", Colors.Red, "WS_GetApoBestellstatistik");
+                App.Current.StatusBar.StopLoading();
             }
             searchIcon.StopAnim();
         }
@@ -102,6 +103,10 @@ namespace MiniWebShop.Pages.Apostatistik
         private void btSearch_Click(object sender, RoutedEventArgs e)
         {
             // Both pickers must hold a date, because the casts fail on an empty selection.
+            if (!dteStart.SelectedDate.HasValue || !dteEnd.SelectedDate.HasValue)
+            {
+                return;
+            }
             WS_GetApoBestellstatistik((DateTime)dteStart.SelectedDate, (DateTime)dteEnd.SelectedDate);
         }
 
