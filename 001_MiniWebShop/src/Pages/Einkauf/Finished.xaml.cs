@@ -59,7 +59,7 @@ namespace MiniWebShop.Pages.Einkauf
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Fehler: " + response.Error.Message, Colors.Red, "WS_PrintWarenkorb");
-             
+                    App.Current.StatusBar.StopLoading();
                 }
             }
         }
@@ -78,6 +78,7 @@ namespace MiniWebShop.Pages.Einkauf
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler: " + response.Error.Message, Colors.Red, "WS_GetCustomerOrder");
+                App.Current.StatusBar.StopLoading();
             }
         }
         #endregion
