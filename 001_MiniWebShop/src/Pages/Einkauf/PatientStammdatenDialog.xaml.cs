@@ -47,6 +47,8 @@ namespace MiniWebShop.Pages.Einkauf {
             if(depE.NewValue is ShopService.Patient newCustomer) {
                 newCustomer.PropertyChanged += sender.CurrentPatient_propertyChanged;
             }
+
+            sender.Validate();
             
         }
 
