@@ -202,10 +202,12 @@ namespace MiniWebShop.Pages.Einkauf
             }
             else if (result.Error != null)
             {
+                this.IsBusy = false;
                 App.Current.StatusBar.SetStatusText("Fehler beim Warenkorb Update: " + result.Error.Message, Colors.Red, "WS_AddToWarenkorb");
             }
             else
             {
+                this.IsBusy = false;
                 // When the call neither succeeded nor carried an error, the message shows the
                 // service's numeric result code.
                 App.Current.StatusBar.SetStatusText("Fehler beim Warenkorb Update (ErrorCode " + result.Data.Body.AddToWarenkorbResult + ")", Colors.Red, "WS_AddToWarenkorb");
