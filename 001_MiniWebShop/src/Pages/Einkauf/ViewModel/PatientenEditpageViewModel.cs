@@ -116,6 +116,11 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
             {
                 this.service_UpdatePatientCompleted(result.Data);
             }
+            else
+            {
+                // Fehler aufgetreten
+                App.Current.StatusBar.SetStatusText("Fehler beim Speichern der Patientendaten", Colors.Red);
+            }
 
             // busy zurücksetzen und appstates anpassen
             this.IsBusy = false;
