@@ -204,7 +204,7 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
             {
                 service_RemoveRezeptCompleted(result.Data, SelectedRezeptFoto);
             }
-            else { App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red); }
+            else { App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red); IsBusy = false; }
         }
 
         private ActionCommand _AddRezeptFotoWebCamCommand;
@@ -285,6 +285,7 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
         {
             if (response.Body.GetRezepteResult == 0)
             {
+                this.RezeptFotos.Clear();
                 foreach (var item in response.Body.rezepte)
                 {
                     this.RezeptFotos.Add(item);
@@ -315,12 +316,12 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
                 {
                     service_GetRezepteCompleted(result.Data);
                 }
-                else { App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red); }
+                else { App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red); IsBusy = false; }
             }
             else
             {
                 SelectedRezeptFoto = null;
-                RezeptFotos = null;
+                RezeptFotos = new ObservableCollection<ShopService.RezeptUploadData>();
             }
         }
 
