@@ -438,6 +438,7 @@ namespace MiniWebShop.Pages.Einkauf
                 Page.Current.ShowMessageBox("Warenkorb geändert!", "Der Warenkorb wurden zwischenzeitlich" + Environment.NewLine +
                                                       "durch einen anderen Benutzer geändert." + Environment.NewLine +
                                                       "Der Warenkorb wurde neu geladen.");
+                WSData.Instance.WS_LoadBasket();
             }
             else
             {
