@@ -62,6 +62,7 @@ namespace MiniWebShop.Pages.Firmenkunden
 				}
 				else
 				{
+					StopLoading();
 					App.Current.StatusBar.SetStatusText("Fehler: " + serviceResult.Error.Message, Colors.Red, "WS_GetDeactivatedAccountData");
 				}
 			}
@@ -105,6 +106,8 @@ namespace MiniWebShop.Pages.Firmenkunden
 					// loaded values are what get sent; the key is the one from the constructor.
 					return service.ActivateCustomerAccountAsync(txtUsername.Text, txtPass.Text, txtEmail.Text, activationkey);
 				});
+
+				StopLoading();
 
 				if (serviceResult.IsSuccessful)
 				{
