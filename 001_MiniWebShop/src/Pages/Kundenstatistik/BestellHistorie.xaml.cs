@@ -77,6 +77,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 			else
 			{
 				App.Current.StatusBar.SetStatusText("Fehler beim Laden der Artikel: " + data.Error.Message, "WS_GetCustomerOrderPositions");
+				App.Current.StatusBar.StopLoading();
 			}
 		}
 
@@ -105,6 +106,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 			else
 			{
 				App.Current.StatusBar.SetStatusText("Fehler beim Laden der Artikel: " + data.Error.Message, "WS_GetCustomerOrders");
+				App.Current.StatusBar.StopLoading();
 			}
 
 		}
@@ -295,6 +297,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 					{
 						App.Current.StatusBar.SetStatusText("Ausdruck wird erzeugt...", "btPrint_Click");
 						App.Current.StatusBar.StartLoading();
+						IsLoading = true;
 
 						AsyncWSResult<PrintWarenkorbResponse> data = await ServiceFactory.Instance.
 										CallWebservice<PrintWarenkorbResponse>(service => service.
@@ -313,6 +316,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 						// Stops loading after either outcome, even when WSCompl_PrintWarenkorb has
 						// already stopped it.
 						App.Current.StatusBar.StopLoading();
+						IsLoading = false;
 					}
 				}
 
@@ -325,6 +329,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 				Logger.Instance.LogException(ex);
 				App.Current.StatusBar.SetStatusText("Fehler beim erzeugen der Druckansicht", "btPrint_Click");
 				App.Current.StatusBar.StopLoading();
+				IsLoading = false;
 			}
 		}
 
