@@ -49,11 +49,10 @@ namespace MiniWebShop.Pages.Kundenstatistik
 
 		void statPanel_DateRangeChanged(object sender, EventArgs e)
 		{
-			// The request is not awaited, so the search animation stops as soon as the request is
-			// sent, not when the data arrives.
+			// The request is not awaited; the search animation is stopped by WS_GetBestellStatistik
+			// when the data arrives.
 			statPanel.searchIcon.StartAnim();
 			WS_GetBestellStatistik();
-			statPanel.searchIcon.StopAnim();
 		}
 
 		private void UserControl_Loaded(object sender, RoutedEventArgs e)
@@ -68,7 +67,6 @@ namespace MiniWebShop.Pages.Kundenstatistik
 		{
 			statPanel.searchIcon.StartAnim();
 			WS_GetBestellStatistik();
-			statPanel.searchIcon.StopAnim();
 		}
 
 		/// <summary>
@@ -86,6 +84,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 			AsyncWSResult<GetWarenkorbStatistikenResponse> data = await ServiceFactory.Instance.
 										CallWebservice<GetWarenkorbStatistikenResponse>(service => service.
 										GetWarenkorbStatistikenAsync(statPanel.StartDate, statPanel.EndDateTime, App.Current.User.Name));
+			statPanel.searchIcon.StopAnim();
 
 			if (data.IsSuccessful)
 			{
@@ -94,6 +93,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 			else
 			{
 				App.Current.StatusBar.SetStatusText("Fehler: " + data.Error.Message, Colors.Red, nameof(WS_GetBestellStatistik));
+				App.Current.StatusBar.StopLoading();
 				_isBusy = false;
 			}
 		}
