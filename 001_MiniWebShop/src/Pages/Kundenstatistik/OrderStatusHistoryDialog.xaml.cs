@@ -66,6 +66,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
             }
             else
             {
+                IsBusy = false;
                 App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red, nameof(LoadHistory));
             }
         }
