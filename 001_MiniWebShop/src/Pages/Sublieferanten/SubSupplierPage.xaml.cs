@@ -131,6 +131,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler beim Laden der Lieferantenliste: " + result.Error.Message, Colors.Red, "WS_GetAllSubSuppliers");
+                App.Current.StatusBar.StopLoading();
             }            
         }
 
@@ -150,6 +151,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler beim Erstellen des neuen Sublieferanten: " + result.Error.Message, Colors.Red, "WS_CreateSubSupplier");
+                App.Current.StatusBar.StopLoading();
             }
            
         }
@@ -169,6 +171,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler beim Löschen des Sublieferanten.", Colors.Red, "WS_DeleteSubSupplier");
+                App.Current.StatusBar.StopLoading();
             }                        
         }
 
@@ -192,6 +195,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler bei der Artikelsuche. ErrorCode: " + result.Error.HResult.ToString(), System.Windows.Media.Colors.Red, "WS_UpdateSubSupplier");
+                App.Current.StatusBar.StopLoading();
                 this.IsSaving = false;
             }                        
         }
@@ -233,6 +237,7 @@ namespace MiniWebShop.Pages.Sublieferanten
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Fehler bei der Artikelsuche: " + result.Error.Message, Colors.Red, "WS_FindArticles");
+                    App.Current.StatusBar.StopLoading();
                     this.IsSearching = false;
                 }                
             }
@@ -242,7 +247,7 @@ namespace MiniWebShop.Pages.Sublieferanten
         #region Webservice-Completes        
 
         /// <summary>
-        /// Result 0 means saved and clears the unsaved-edits flag; -2 logs the user out; any other
+        /// Result 0 means saved and, when master data was sent, clears the unsaved-edits flag; -2 logs the user out; any other
         /// value keeps IsEntryChanged as it was so a later switch still prompts.
         /// </summary>
         private void WSCompl_UpdateSubSupplier(UpdateSubSupplierResponse response, bool needrefresh)
@@ -250,7 +255,8 @@ namespace MiniWebShop.Pages.Sublieferanten
             if (response.Body.UpdateSubSupplierResult == 0)
             {
                 App.Current.StatusBar.SetStatusText("Änderungen am Sublieferanten gespeichert", "WSCompl_UpdateSubSupplier");
-                IsEntryChanged = false;
+                if (needrefresh)
+                    IsEntryChanged = false;
             }
             else if (response.Body.UpdateSubSupplierResult == -2)
             {
