@@ -48,6 +48,12 @@ namespace MiniWebShop.Pages.Verwaltung
         private List<string> dirtyArticles = new List<string>();
 
         /// <summary>
+        /// Customer-grid articles whose price was edited before their PriceListGuid was known; they
+        /// are marked dirty once the add reply supplies the key.
+        /// </summary>
+        private List<ArticleDetails> pendingPriceArticles = new List<ArticleDetails>();
+
+        /// <summary>
         /// Separate timers for the supplier search box and the customer search box, so typing in
         /// one never restarts or cancels the other's pending search.
         /// </summary>
@@ -128,6 +134,7 @@ namespace MiniWebShop.Pages.Verwaltung
             else
             {
                 App.Current.StatusBar.SetStatusText("Artikel konnte nicht entfernt werden: " + result.Error.Message, System.Windows.Media.Colors.Red, "WS_RemovePriceListArtice");
+                App.Current.StatusBar.StopLoading();
             }
 
         }
@@ -143,6 +150,7 @@ namespace MiniWebShop.Pages.Verwaltung
             else
             {
                 App.Current.StatusBar.SetStatusText("Preis konnte nicht aktualisiert werden: " + result.Error.Message, System.Windows.Media.Colors.Red, "WS_UpdatePriceListArtice");
+                App.Current.StatusBar.StopLoading();
             }
           
         }
@@ -164,6 +172,7 @@ namespace MiniWebShop.Pages.Verwaltung
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Artikel konnte nicht hinzugefügt werden: " + result.Error.Message, System.Windows.Media.Colors.Red, "WS_AddPriceListArticle");
+                    App.Current.StatusBar.StopLoading();
                 }
             }
         }
@@ -210,6 +219,8 @@ namespace MiniWebShop.Pages.Verwaltung
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, Colors.Red, "WS_FindKundenArticles");
+                    searchIconKunde.StopAnim();
+                    IsSearching = false;
                 }
             }
             else
@@ -255,6 +266,8 @@ namespace MiniWebShop.Pages.Verwaltung
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, System.Windows.Media.Colors.Red, "WS_FindSupplierArticles");
+                searchIcon.StopAnim();
+                IsSearching = false;
             }
         }
 
@@ -273,6 +286,7 @@ namespace MiniWebShop.Pages.Verwaltung
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Fehler beim Herunterladen der Kunden: " + result.Error.Message, "WS_GetCustomerProfiles");
+                    IsSearching = false;
                 }
             }
         }
@@ -330,6 +344,8 @@ namespace MiniWebShop.Pages.Verwaltung
                     if ((item as ArticleDetails).ArticleGuid.Equals(response.Body.newDetails.ArticleGuid))
                     {
                         (item as ArticleDetails).PriceListGuid = response.Body.newDetails.PriceListGuid;
+                        if (pendingPriceArticles.Remove(item as ArticleDetails))
+                            Price_Changed(item as ArticleDetails);
                         break;
                     }
                 }
@@ -419,6 +435,8 @@ namespace MiniWebShop.Pages.Verwaltung
                     if (extendedGrid == dgKundenArticles)
                     {
                         dirtyArticles.Clear();
+                        pendingPriceArticles.Clear();
+                        btnUpdate.IsEnabled = false;
                         NoDataKundenArticlesBorder.Visibility = System.Windows.Visibility.Collapsed;
                     }
 
@@ -645,6 +663,9 @@ namespace MiniWebShop.Pages.Verwaltung
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Geben Sie bitte mindestens " + MIN_SEARCH_LENGTH_KUNDEN.ToString() + " Buchstaben für die Suche ein.", "lbKunden_SelectionChanged");
+                    clearArticleGrid(dgKundenArticles);
+                    dirtyArticles.Clear();
+                    btnUpdate.IsEnabled = false;
                 }
 
                 // The warning is driven by the customer's right named PreferWawiPrices; with no
@@ -897,6 +918,13 @@ namespace MiniWebShop.Pages.Verwaltung
         private void Price_Changed(ArticleDetails article)
         {
             string priceListGuid = article.PriceListGuid;
+            if (string.IsNullOrEmpty(priceListGuid))
+            {
+                ObservableList<ArticleDetails> kundenList = dgKundenArticles.ItemsSource as ObservableList<ArticleDetails>;
+                if (kundenList != null && kundenList.Contains(article) && !pendingPriceArticles.Contains(article))
+                    pendingPriceArticles.Add(article);
+                return;
+            }
             if (!dirtyArticles.Contains(priceListGuid))
             {
                 dirtyArticles.Add(priceListGuid);
