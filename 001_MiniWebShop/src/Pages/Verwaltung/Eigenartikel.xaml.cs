@@ -95,6 +95,7 @@ namespace MiniWebShop.Pages.Verwaltung
                 App.Current.StatusBar.SetStatusText(
                     "Artikel konnte nicht abgefragt werden: " + wsRequest.Error.Message,
                     System.Windows.Media.Colors.Red, nameof(WS_GetEigenArticles));
+                App.Current.StatusBar.StopLoading();
             }
         }
 
@@ -122,6 +123,7 @@ namespace MiniWebShop.Pages.Verwaltung
                 App.Current.StatusBar.SetStatusText(
                     "Fehler: " + wsRequest.Error.Message,
                     System.Windows.Media.Colors.Red, nameof(WS_AddEigenArticle));
+                App.Current.StatusBar.StopLoading();
             }
         }
 
