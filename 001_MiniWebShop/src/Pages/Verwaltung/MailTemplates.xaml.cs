@@ -57,7 +57,10 @@ namespace MiniWebShop.Pages.Verwaltung
                 if (result.IsSuccessful)
                     this.WSCompl_SetEmailTemplate(result.Data);
                 else
+                {
                     App.Current.StatusBar.SetStatusText("Fehler beim Speichern der Vorlage: " + result.Error.Message, Colors.Red, "WS_SetEmailTemplate");
+                    App.Current.StatusBar.StopLoading();
+                }
             }
         }
 
@@ -99,10 +102,20 @@ namespace MiniWebShop.Pages.Verwaltung
                 AsyncWSResult<GetEmailTemplateResponse> result = await ServiceFactory.Instance.CallWebservice(
                     service => service.GetEmailTemplateAsync(targetUsername));
 
+                CustomerProfile current = this.cboTarget.SelectedItem as CustomerProfile;
+                if (current == null || current.Username != targetUsername)
+                {
+                    App.Current.StatusBar.StopLoading();
+                    return;
+                }
+
                 if (result.IsSuccessful)
                     this.WSCompl_GetEmailTemplate(result.Data);
                 else
+                {
                     App.Current.StatusBar.SetStatusText("Fehler beim Laden der Vorlage: " + result.Error.Message, "WS_GetEamilTemplate");
+                    App.Current.StatusBar.StopLoading();
+                }
             }
         }
 
