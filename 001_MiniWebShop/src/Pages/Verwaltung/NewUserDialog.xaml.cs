@@ -40,6 +40,7 @@ public partial class NewUserDialog : BaseMiniWebShopPanel
         else
         {
             App.Current.StatusBar.SetStatusText("Fehler beim Anlegen des Kunden.", Colors.Red, "WS_CreateCustomer");
+            App.Current.StatusBar.StopLoading();
         }
     }
 
