@@ -360,9 +360,9 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
     {
         // Example: right after btAdd_Click, createNewEntry is true and isEntryChanged is false, so
         // Save is enabled and Add and Remove are disabled; typing then sets isEntryChanged, which
-        // enables Add again, while btAdd_Click still adds nothing as long as either flag is set.
+        // keeps Add disabled, as btAdd_Click adds nothing as long as either flag is set.
         this.btSave.IsEnabled = this.createNewEntry || this.isEntryChanged;
-        this.btAdd.IsEnabled = !this.createNewEntry || this.isEntryChanged;
+        this.btAdd.IsEnabled = !this.createNewEntry && !this.isEntryChanged;
         this.btRemove.IsEnabled = this.lbNews.SelectedItem is NewsMessage && !this.createNewEntry;
     }
 
