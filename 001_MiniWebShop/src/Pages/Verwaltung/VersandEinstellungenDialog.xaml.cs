@@ -45,6 +45,7 @@ namespace MiniWebShop.Pages.Verwaltung
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler beim Abrufen der Versanddata", System.Windows.Media.Colors.Red, "GetVersandData");
+                App.Current.StatusBar.StopLoading();
             }
         }
 
@@ -132,6 +133,8 @@ namespace MiniWebShop.Pages.Verwaltung
             if (e.DialogResult == DialogResults.OK)
             {
                 DialogResult = DialogResults.OK;
+                if (VersandDaten == null)
+                    return;
                 VersandDaten.EndEdit();
                 App.Current.StatusBar.StartLoading();
                 var response = await ServiceFactory.Instance.CallWebservice(service => service.SetVersandDatenAsync(CustomerId.ToString(), VersandDaten));
@@ -141,12 +144,13 @@ namespace MiniWebShop.Pages.Verwaltung
                 else
                 {
                     App.Current.StatusBar.SetStatusText("Fehler beim Speichern der Versandeinstellungen", "oKCancelDialogContent_Closed");
+                    App.Current.StatusBar.StopLoading();
                 }
             }
             else
             {
                 DialogResult = DialogResults.Cancel;
-                VersandDaten.CancelEdit();
+                VersandDaten?.CancelEdit();
             }
         }
     }
