@@ -249,6 +249,7 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
                 else
                 {
                     App.Current.StatusBar.SetStatusText($"Apotheke \"{userApotheke.Username}\" konnte nicht entfernt werden: {result.Error.Message}", System.Windows.Media.Colors.Red, "WS_RemoveApotheke");
+                    App.Current.StatusBar.StopLoading();
                 }
             }
         }
@@ -357,6 +358,8 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, System.Windows.Media.Colors.Red, "LoadUsers");
+                App.Current.StatusBar.StopLoading();
+                this.IsBusy = false;
             }
         }
 
@@ -371,11 +374,21 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
                     service => service.GetApothekenUserDetailsAsync(userName, true));
             if (result.IsSuccessful)
             {
-                this.service_GetApothekenUserDetailsCompleted(result.Data);
+                if (this.SelectedApotheke != null && this.SelectedApotheke.Username == userName)
+                {
+                    this.service_GetApothekenUserDetailsCompleted(result.Data);
+                }
+                else
+                {
+                    App.Current.StatusBar.StopLoading();
+                    this.IsBusy = false;
+                }
             }
             else
             {
                 App.Current.StatusBar.SetStatusText($"Fehler: {result.Error.Message}", System.Windows.Media.Colors.Red, "LoadApothekenDetails");
+                App.Current.StatusBar.StopLoading();
+                this.IsBusy = false;
             }
         }
 
