@@ -91,7 +91,7 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
                 // Null when no price list is selected. Otherwise it lazily filters AlleKunden,
                 // matching customers with whatever equality CustomerProfile defines; e.g.
                 // AlleKunden {A, B, C} with the list holding {B} yields {A, C}.
-                return SelectedPreisliste != null ? AlleKunden.Where(kunde => !SelectedPreisliste.AssociatedCustomers.Contains(kunde)) : null;
+                return SelectedPreisliste != null && AlleKunden != null ? AlleKunden.Where(kunde => !SelectedPreisliste.AssociatedCustomers.Contains(kunde)) : null;
             }
         }
 
@@ -101,7 +101,7 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
             {
                 // Same rule as KundenNotInSelectedPreisliste, applied to the selected
                 // shopping-cart role.
-                return SelectedWarenkorb != null ? AlleKunden.Where(kunde => !SelectedWarenkorb.AssociatedCustomers.Contains(kunde)) : null;
+                return SelectedWarenkorb != null && AlleKunden != null ? AlleKunden.Where(kunde => !SelectedWarenkorb.AssociatedCustomers.Contains(kunde)) : null;
             }
         }
 
@@ -417,9 +417,13 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
                 // Distinct and OrderBy reduce to {A, B, C}. Duplicate detection uses
                 // CustomerProfile's equality.
                 List<MiniWebShop.ShopService.CustomerProfile> kunden = new List<MiniWebShop.ShopService.CustomerProfile>();
-                foreach (ObservableCollection<MiniWebShop.ShopService.CustomerProfile> customers in AllePreislistenRollen.Select(role => role.AssociatedCustomers))
+                if (AllePreislistenRollen != null)
                 {
-                    kunden.AddRange(customers);
+                    foreach (ObservableCollection<MiniWebShop.ShopService.CustomerProfile> customers in AllePreislistenRollen.Select(role => role.AssociatedCustomers))
+                    {
+                        if (customers != null)
+                            kunden.AddRange(customers);
+                    }
                 }
 
                 if (AlleWarenkorbRollen != null)
@@ -447,6 +451,10 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
             else if (response.Body.GetCustomerRolesOfApoResult == -14)
             {
                 App.Current.StatusBar.SetStatusText("Keine Kunden für diese Apotheke vorhanden!", System.Windows.Media.Colors.Orange, "service_GetCustomerRolesOfApoCompleted");
+            }
+            else
+            {
+                App.Current.StatusBar.SetStatusText("Server-Fehler beim Laden der Rollen", System.Windows.Media.Colors.Red, "service_GetCustomerRolesOfApoCompleted");
             }
         }
 
@@ -501,6 +509,9 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
 
                 rd.AssociatedCustomers.Add(p);
 
+                NotifyPropertyChanged("KundenNotInSelectedPreisliste");
+                _SelectedKundeNotInPreisliste = null;
+
                 // Raising a property name here runs self_PropertyChanged, which recomputes whether
                 // AddToPreislisteCommand is enabled.
                 NotifyPropertyChanged("SelectedKundeNotInPreisliste");
@@ -534,6 +545,9 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
                 }
 
                 rd.AssociatedCustomers.Add(p);
+
+                NotifyPropertyChanged("KundenNotInSelectedWarenkorb");
+                _SelectedKundeNotInWarenkorb = null;
 
                 NotifyPropertyChanged("SelectedKundeNotInWarenkorb");
             }
