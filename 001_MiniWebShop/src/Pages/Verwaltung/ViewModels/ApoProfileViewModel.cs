@@ -165,7 +165,7 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
 			{
 				_IsSaving = value;
 				UpdateCommandsEnabled();
-				NotifyPropertyChanged("IsEditing");
+				NotifyPropertyChanged("IsSaving");
 			}
 		}
 		/// <summary>
@@ -256,6 +256,7 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
 			UndoCommand.RaiseCanExecuteChanged();
 			UnlockCommand.RaiseCanExecuteChanged();
 			SaveLockReasonCommand.RaiseCanExecuteChanged();
+			CopyToClipboardCommand.RaiseCanExecuteChanged();
 		}
 
 		public bool HasZugangsdatenErrors
