@@ -143,9 +143,10 @@ namespace MiniWebShop
         internal async Task<AsyncWSResult<TResult>> CallWebservice<TResult>(Func<ServiceSoapClient, Task<TResult>> call)
         {
             AsyncWSResult<TResult> result = new AsyncWSResult<TResult>();
+            ServiceSoapClient client = null;
             try
             {
-                var client = Create();
+                client = Create();
 
                 var wsResult = await call.Invoke(client);
                 result.Data = wsResult;
@@ -189,6 +190,27 @@ namespace MiniWebShop
                 result.Error = ex;
                 result.IsSuccessful = false;
                 Logger.Instance.LogException(ex);
+            }
+            finally
+            {
+                if (client != null)
+                {
+                    if (client.State == CommunicationState.Faulted)
+                    {
+                        client.Abort();
+                    }
+                    else
+                    {
+                        try
+                        {
+                            client.Close();
+                        }
+                        catch (Exception)
+                        {
+                            client.Abort();
+                        }
+                    }
+                }
             }
             return result;
         }
