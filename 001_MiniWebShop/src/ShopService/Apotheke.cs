@@ -88,7 +88,9 @@ namespace MiniWebShop.ShopService {
             set {
                 if ((object.ReferenceEquals(this.NameField, value) != true)) {
                     this.NameField = value;
+                    this._displayName = null;
                     this.RaisePropertyChanged("Name");
+                    this.RaisePropertyChanged("DisplayName");
                 }
             }
         }
@@ -218,7 +220,9 @@ namespace MiniWebShop.ShopService {
             set {
                 if ((object.ReferenceEquals(this.UsernameField, value) != true)) {
                     this.UsernameField = value;
+                    this._displayName = null;
                     this.RaisePropertyChanged("Username");
+                    this.RaisePropertyChanged("DisplayName");
                 }
             }
         }
