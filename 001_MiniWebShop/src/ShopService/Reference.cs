@@ -295,7 +295,9 @@ namespace MiniWebShop.ShopService {
             set {
                 if ((object.ReferenceEquals(this.UsernameField, value) != true)) {
                     this.UsernameField = value;
+                    this._displayName = null;
                     this.RaisePropertyChanged("Username");
+                    this.RaisePropertyChanged("DisplayName");
                 }
             }
         }
@@ -360,7 +362,9 @@ namespace MiniWebShop.ShopService {
             set {
                 if ((object.ReferenceEquals(this.VornameField, value) != true)) {
                     this.VornameField = value;
+                    this._displayName = null;
                     this.RaisePropertyChanged("Vorname");
+                    this.RaisePropertyChanged("DisplayName");
                 }
             }
         }
@@ -373,7 +377,9 @@ namespace MiniWebShop.ShopService {
             set {
                 if ((object.ReferenceEquals(this.NachnameField, value) != true)) {
                     this.NachnameField = value;
+                    this._displayName = null;
                     this.RaisePropertyChanged("Nachname");
+                    this.RaisePropertyChanged("DisplayName");
                 }
             }
         }
