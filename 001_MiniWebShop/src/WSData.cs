@@ -212,6 +212,7 @@ namespace MiniWebShop
                     else
                     {
                         App.Current.StatusBar.SetStatusText("Fehler beim Herunterladen des Warenkorbs: " + awscr.Error.Message, Colors.Red, "WS_LoadBasket");
+                        this.LoadingBasket = false;
                     }
                 }
                 catch (Exception ex)
@@ -354,6 +355,7 @@ namespace MiniWebShop
             else
             {
                 App.Current.StatusBar.SetStatusText("Fehler bei der Artikelsuche", Colors.Red, "WS_FindArticles");
+                this.IsFiltering(false);
             }
         }
 
