@@ -37,7 +37,7 @@ namespace System.Collections.ObjectModel
 			int lastIndex = 0;
 			foreach (var item in reference)
 			{
-				var index = instance.IndexOf(item);
+				var index = IndexOfFrom(instance, item, lastIndex);
 
 				if (index == -1) // not found -> insert
 					instance.Insert(lastIndex, item);
@@ -66,6 +66,15 @@ namespace System.Collections.ObjectModel
 
 			while (instance.Count > lastIndex)
 				instance.RemoveAt(lastIndex);
+		}
+
+		private static int IndexOfFrom<TItem>(IList<TItem> list, TItem item, int start)
+		{
+			var comparer = EqualityComparer<TItem>.Default;
+			for (int i = start; i < list.Count; i++)
+				if (comparer.Equals(list[i], item))
+					return i;
+			return -1;
 		}
 	}
 }
