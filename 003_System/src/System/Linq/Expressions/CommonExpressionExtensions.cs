@@ -16,7 +16,8 @@ namespace System.Linq.Expressions
 			if (source == null)
 				throw new ArgumentNullException("source", "The parameter must not be null.");
 
-			var path = source.ToString();
+			var body = source.Body is UnaryExpression unary && (unary.NodeType == ExpressionType.Convert || unary.NodeType == ExpressionType.ConvertChecked) ? unary.Operand : source.Body;
+			var path = body.ToString();
 			var idxPoint = path.IndexOf('.');
 			return idxPoint != -1 ? path.Substring(idxPoint + 1) : String.Empty;
 		}
