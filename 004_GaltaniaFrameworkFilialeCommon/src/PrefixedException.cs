@@ -1,8 +1,9 @@
 /*
  * Builds exceptions whose message joins an optional prefix with the inner exception's message,
  * keeping the raw prefix in PrefixMessage. Instances come only from CreatePrefixedException
- * because the constructor is private. The factory picks one of three message forms depending on
- * whether the prefix is non-empty and whether an inner exception exists.
+ * because the constructor is private; deserializing restores the prefix too. The factory picks
+ * one of three message forms depending on whether the prefix is non-empty and whether an inner
+ * exception exists.
  */
 using System;
 using System.Runtime.Serialization;
@@ -84,6 +85,15 @@ namespace Galtania.Framework.Filiale.Common
         }
 
         /// <summary>
+        /// Restores a serialized instance including its prefix.
+        /// </summary>
+        protected PrefixedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            this.PrefixMessage = info.GetString("PrefixMessage");
+        }
+
+        /// <summary>
         /// Sets the <see cref="T:System.Runtime.Serialization.SerializationInfo"/> with information about the exception.
         /// </summary>
         /// <param name="info">The <see cref="T:System.Runtime.Serialization.SerializationInfo"/> that holds the serialized object data about the exception being thrown.</param>
@@ -91,8 +101,9 @@ namespace Galtania.Framework.Filiale.Common
         /// <exception cref="T:System.ArgumentNullException">The <paramref name="info"/> parameter is a null reference (Nothing in Visual Basic). </exception>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // Only the fields collected by the base Exception are written here.
+            // Writes the fields collected by the base Exception plus the prefix.
             base.GetObjectData(info, context);
+            info.AddValue("PrefixMessage", this.PrefixMessage);
         }
     }
 }
