@@ -3,7 +3,8 @@
  * The path-taking constructors chain into the two-argument one, which formats the German message
  * with the current culture and stores the path. The parameterless constructor uses the fixed
  * message and leaves RegistryPath null. The protected constructor and GetObjectData delegate to
- * Exception, so the type's base state takes part in serialization.
+ * Exception, so the type's base state takes part in serialization,
+ * together with RegistryPath.
  */
 using System;
 using System.Runtime.Serialization;
@@ -57,8 +58,8 @@ namespace Galtania.Framework.Registry
     public MissingRegistryValueException(string registryPath, Exception innerException)
       : base(string.Format(CultureInfo.CurrentCulture, MESSAGE_PATH, registryPath), innerException)
     {
-      // RegistryPath is assigned only here. The one-argument constructor reaches it through
-      // chaining, while the parameterless and serialization constructors leave it null.
+      // RegistryPath is assigned here and restored by the serialization constructor. The one-argument
+      // constructor reaches it through chaining, while the parameterless constructor leaves it null.
       RegistryPath = registryPath;
     }
 
@@ -78,8 +79,9 @@ namespace Galtania.Framework.Registry
     /// </PermissionSet>
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
-      // Writes only the state that Exception itself keeps; RegistryPath is not added to info.
+      // Writes the state that Exception itself keeps, then adds RegistryPath to info.
       base.GetObjectData(info, context);
+      info.AddValue("RegistryPath", RegistryPath);
     } // GetObjectData
 
 
@@ -95,6 +97,7 @@ namespace Galtania.Framework.Registry
     /// <see cref="P:System.Exception.HResult"></see> is zero (0).</exception>
     protected MissingRegistryValueException(SerializationInfo serializationInfo, StreamingContext streamingContext) : base(serializationInfo, streamingContext)
     {
+      RegistryPath = serializationInfo.GetString("RegistryPath");
     } // MissingRegistryValueException
   } // class MissingRegistryValueException
 }
