@@ -15,7 +15,7 @@ namespace Galtania.Framework.Registry
 {
     public sealed class RegistryWatcher : IDisposable
     {
-        private static RegistryWatcher _Instance;
+        private static RegistryWatcher _Instance = new RegistryWatcher();
         public static RegistryWatcher Instance
         {
             get
