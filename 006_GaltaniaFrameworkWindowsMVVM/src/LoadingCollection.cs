@@ -168,7 +168,7 @@ namespace Galtania.Framework.Windows.MVVM
                 {
                     if( delay != TimeSpan.Zero )
                     {
-                        await Task.Delay(delay).ConfigureAwait(true);
+                        await Task.Delay(delay, cancellationTokenSource.Token).ConfigureAwait(true);
                         cancellationTokenSource.Token.ThrowIfCancellationRequested();
                     }
 
