@@ -181,6 +181,11 @@ namespace Galtania.Framework.Windows.MVVM
                 return false;
             }
 
+            if (string.IsNullOrEmpty(propertyName))
+            {
+                return UpdateAll();
+            }
+
             var hasChanged = UpdateInternal(propertyName);
             if (hasChanged)
             {
@@ -196,7 +201,7 @@ namespace Galtania.Framework.Windows.MVVM
         /// </summary>
         private bool UpdateInternal(string propertyName)
         {
-            if (string.IsNullOrEmpty(propertyName))
+            if (propertyName == null)
             {
                 return UpdateAll();
             }
