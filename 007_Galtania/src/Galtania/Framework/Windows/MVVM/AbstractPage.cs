@@ -27,7 +27,7 @@ namespace Galtania.Framework.Windows.MVVM
         }
         private void View_Loaded(object sender, RoutedEventArgs e)
         {
-            ViewModel = (TViewModel)DataContext;
+            ViewModel = DataContext as TViewModel;
             DataContextChanged += View_DataContextChanged;
             OnLoaded();
         }
