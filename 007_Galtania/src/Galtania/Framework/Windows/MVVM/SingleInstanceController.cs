@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Pipes;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading;
 
 namespace Galtania.Framework.Windows.MVVM
@@ -80,7 +81,7 @@ namespace Galtania.Framework.Windows.MVVM
             }
             try
             {
-                using (var client = new NamedPipeClientStream(".", ApplicationId.ToString(), PipeDirection.Out))
+                using (var client = new NamedPipeClientStream(".", GetPipeName(), PipeDirection.Out))
                 {
                     client.Connect(0xfa);
                     using (var writer = new StreamWriter(client))
@@ -99,12 +100,25 @@ namespace Galtania.Framework.Windows.MVVM
             return false;
         }
 
+        private string GetPipeName()
+        {
+            var pipeName = ApplicationId.ToString();
+            if (!IsGlobal)
+            {
+                using (var process = Process.GetCurrentProcess())
+                {
+                    pipeName += "-" + process.SessionId;
+                }
+            }
+            return pipeName;
+        }
+
         private void StartListenForArguments()
         {
             NamedPipeServerStream pipeServer = null;
             try
             {
-                pipeServer = new NamedPipeServerStream(ApplicationId.ToString(), PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
+                pipeServer = new NamedPipeServerStream(GetPipeName(), PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
                 _PipeServer = pipeServer;
                 pipeServer.BeginWaitForConnection(ar =>
                 {
