@@ -83,12 +83,14 @@ namespace Galtania.SLFramework.Windows
             controlMove.MouseLeftButtonDown += new MouseButtonEventHandler(StartMove);
             controlMove.MouseLeftButtonUp += new MouseButtonEventHandler(StopMove);
             controlMove.MouseMove += new MouseEventHandler(Move);
+            controlMove.LostMouseCapture += (s, e) => moveMouseDown = false;
 
             controlClose.MouseLeftButtonUp += new MouseButtonEventHandler(CloseClick);
 
             controlResize.MouseLeftButtonDown += new MouseButtonEventHandler(StartResize);
             controlResize.MouseLeftButtonUp += new MouseButtonEventHandler(StopResize);
             controlResize.MouseMove += new MouseEventHandler(Resize);
+            controlResize.LostMouseCapture += (s, e) => resizeMouseDown = false;
 
             DialogContent cntx = this.dialogContent;
             if(cntx != null)
@@ -134,6 +136,10 @@ namespace Galtania.SLFramework.Windows
 
         private void content_Closed(object sender, DialogResultEventArgs e)
         {
+            var parent = this.Parent as Canvas;
+            if (parent != null)
+                parent.SizeChanged -= new SizeChangedEventHandler(parentElement_SizeChanged);
+
             this.OnWindowClosed(e);
         }
 
