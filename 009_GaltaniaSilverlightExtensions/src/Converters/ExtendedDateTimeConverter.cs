@@ -104,7 +104,7 @@ namespace Galtania.Silverlight.Extensions.Converters
                 return "Summe";
             }
 
-            string format = parameter as string ?? Format;
+            string format = parameter as string ?? Format ?? string.Empty;
             format = format.Replace("KW", dtvalue.GetWeekOfYear().ToString());
             format = format.Replace("QQ", ((dtvalue.Month + 2) / 3).ToString());
             format = format.Replace("HY", ((dtvalue.Month + 5) / 6).ToString());
