@@ -19,6 +19,7 @@ namespace Galtania.Silverlight.Extensions.Converters
                     int from = 0, to = 0;
                     if (temp.Length == 1)
                     {
+                        to = Int32.MaxValue;
                         if (!Int32.TryParse(temp[0], out from))
                         {
                             from = Int32.MinValue;
