@@ -28,7 +28,11 @@ namespace Galtania.Silverlight.Extensions.Converters
             {
                 if (value is string)
                 {
-                    d = decimal.Parse((string)value);
+                    decimal parsed;
+                    if (decimal.TryParse((string)value, NumberStyles.Number, culture, out parsed))
+                    {
+                        d = parsed;
+                    }
                 }
 
                 if (!d.HasValue)
