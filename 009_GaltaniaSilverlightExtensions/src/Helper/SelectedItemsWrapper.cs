@@ -193,7 +193,9 @@ namespace Galtania.Silverlight.Extensions.Helper
         /// </summary>
         public ISelectable GetWrapper(T item)
         {
-            return _Wrappers.FirstOrDefault(wrapper => wrapper.Item.Equals(item));
+            return _Wrappers != null
+                ? _Wrappers.FirstOrDefault(wrapper => wrapper.Item.Equals(item))
+                : (ISelectable)item;
         }
 
         private bool? _IsSelected = false;
@@ -276,7 +278,7 @@ namespace Galtania.Silverlight.Extensions.Helper
         /// <summary>
         /// Gibt die Anzahl der ausgewählten Elementer zurück.
         /// </summary>
-        public int SelectedItemCount { get { return _Wrappers.Count(item => item.IsSelected); } }
+        public int SelectedItemCount { get { return _SelectableItems.Count(item => item.IsSelected); } }
 
         /// <summary>
         /// Gibt die Einträge zurück.
