@@ -26,7 +26,7 @@ namespace Galtania.Silverlight.Extensions.Helper
 					result = SilverlightHacks.GetAssemblyFileVersion(assembly);
 				}
 			}
-			catch (Exception) { }
+			catch (Exception) { result = SilverlightHacks.GetAssemblyFileVersion(assembly); }
 
 			return result;
 		}
