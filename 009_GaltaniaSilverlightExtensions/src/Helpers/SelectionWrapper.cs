@@ -6,6 +6,7 @@
  * that item's handler is detached.
  */
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -20,6 +21,7 @@ namespace Galtania.Silverlight.Extensions.Helpers
         private bool? _IsSelected;
 
         private readonly ObservableCollection<INotifyPropertyChanged> items = new ObservableCollection<INotifyPropertyChanged>();
+        private readonly List<INotifyPropertyChanged> hookedItems = new List<INotifyPropertyChanged>();
 
         /// <summary>
         /// Both events start with an empty handler, so they can be raised without a null check.
@@ -42,12 +44,29 @@ namespace Galtania.Silverlight.Extensions.Helpers
 
         private void items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                foreach (INotifyPropertyChanged item in hookedItems)
+                    item.PropertyChanged -= item_PropertyChanged;
+                hookedItems.Clear();
+                foreach (INotifyPropertyChanged item in items)
+                {
+                    item.PropertyChanged += item_PropertyChanged;
+                    hookedItems.Add(item);
+                }
+            }
             if (e.OldItems != null)
                 foreach (INotifyPropertyChanged item in e.OldItems)
+                {
                     item.PropertyChanged -= item_PropertyChanged;
+                    hookedItems.Remove(item);
+                }
             if (e.NewItems != null)
                 foreach (INotifyPropertyChanged item in e.NewItems)
+                {
                     item.PropertyChanged += item_PropertyChanged;
+                    hookedItems.Add(item);
+                }
             updateSelectionState();
         }
 
