@@ -111,6 +111,7 @@ namespace Galtania.Silverlight.Extensions.Behaviors
 			if (_TextBox != null)
 			{
 				_TextBox.TextChanged += _TextBox_TextChanged;
+				applyCharacterCasing();
 			}
 		}
 
