@@ -190,6 +190,11 @@ namespace Galtania.Silverlight.Extensions.Behaviors
         protected override void OnDetaching()
         {
             AssociatedObject.Columns.CollectionChanged -= Columns_CollectionChanged;
+            AssociatedObject.Columns.CollectionChanged -= columns_CollectionChanged;
+            AssociatedObject.KeyUp -= associatedObject_KeyUp;
+            foreach (GridViewColumn column in AssociatedObject.Columns)
+                column.PropertyChanged -= column_PropertyChanged;
+            _ContextMenu.Opening -= contextMenu_Opening;
             AssociatedObject.ElementExporting -= AssociatedObject_ElementExporting;
             base.OnDetaching();
         }
@@ -402,7 +407,7 @@ namespace Galtania.Silverlight.Extensions.Behaviors
                         {
                             string groupKey = group.Key.Substring(groupLevelIndex + 1);
                             parent = new RadMenuItem { Header = groupKey };
-                            parentMenu = menuItemsByGroup[group.Key.Substring(0, groupLevelIndex)];
+                            parentMenu = menuItemsByGroup.TryGetValue(group.Key.Substring(0, groupLevelIndex), out RadMenuItem groupParent) ? groupParent : _ColumnsMenuItem;
                         }
                         menuItemsByGroup.Add(group.Key, parent);
                         parent.Tag = new SelectionWrapper(typeof(SelectionWrapper), nameof(SelectionWrapper.IsSelected));
@@ -941,6 +946,8 @@ namespace Galtania.Silverlight.Extensions.Behaviors
             }
 
             int maxAggregateLevels = columns.Max(item => item.AggregateFunctions.Count);
+            if (maxAggregateLevels == 0)
+                sb.Append(Environment.NewLine);
             for (int i = 0; i < maxAggregateLevels; i++)
             {
                 if (i > 0)
@@ -1013,8 +1020,9 @@ namespace Galtania.Silverlight.Extensions.Behaviors
         {
             if (text != null && enclosingChar != null)
             {
+                bool containsEnclosingChar = text.IndexOf((char)enclosingChar) >= 0;
                 text = text.Replace(enclosingChar.ToString(), new string((char)enclosingChar, 2));
-                if (text.ContainsWhitespaces())
+                if (containsEnclosingChar || text.ContainsWhitespaces())
                     text = enclosingChar + text + enclosingChar;
             }
             return text;
