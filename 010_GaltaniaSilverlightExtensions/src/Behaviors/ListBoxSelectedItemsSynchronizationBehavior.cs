@@ -40,6 +40,12 @@ namespace Galtania.Silverlight.Extensions.Behaviors
         private static void OnSelectedItemsPropertyChanged(DependencyObject o,
             DependencyPropertyChangedEventArgs e)
         {
+            var oldSelectedItemsCollection = e.OldValue as INotifyCollectionChanged;
+            if (oldSelectedItemsCollection != null)
+            {
+                oldSelectedItemsCollection.CollectionChanged -=
+                   ((ListBoxSelectedItemsSynchronizationBehavior)o).contextSelectedItems_CollectionChanged;
+            }
             var newSelectedItemsCollection = e.NewValue as INotifyCollectionChanged;
             if (newSelectedItemsCollection != null)
             {
@@ -60,6 +66,7 @@ namespace Galtania.Silverlight.Extensions.Behaviors
         /// </summary>
         void contextSelectedItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (AssociatedObject == null) return;
             unsubscribeFromEvents();
             Transfer(SelectedItems as IList, AssociatedObject.SelectedItems);
             SubscribeToEvents();
