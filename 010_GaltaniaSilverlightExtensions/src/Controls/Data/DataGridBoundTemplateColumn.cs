@@ -92,10 +92,10 @@ namespace Galtania.Silverlight.Extensions.Controls.Data
 						&&
 						CellStyle != null
 						&&
-						contentPresenter.Style == null
+						dataGridCell.Style == null
 					)
 				{
-					contentPresenter.Style = CellStyle;
+					dataGridCell.Style = CellStyle;
 				}
 
 				((ContentControl)dataGridCell).Content = contentPresenter;

@@ -44,10 +44,10 @@ namespace Galtania.Silverlight.Extensions.Controls.Data
 						&&
 						CellStyle != null
 						&&
-						frameworkElement.Style == null
+						dataGridCell.Style == null
 					)
 				{
-					frameworkElement.Style = CellStyle;
+					dataGridCell.Style = CellStyle;
 				}
 
 				((ContentControl)dataGridCell).Content = frameworkElement;

@@ -44,10 +44,10 @@ namespace Galtania.Silverlight.Extensions.Controls.Data
 						&&
 						CellStyle != null
 						&&
-						textBlock.Style == null
+						dataGridCell.Style == null
 					)
 				{
-					textBlock.Style = CellStyle;
+					dataGridCell.Style = CellStyle;
 				}
 
 				((ContentControl)dataGridCell).Content = textBlock;
