@@ -421,7 +421,7 @@ namespace Galtania.Silverlight.Extensions.Controls
             if (text != null)
             {
                 text = text.Replace(enclosingChar.ToString(), new string(enclosingChar, 2));
-                if (text.ContainsWhitespaces())
+                if (text.ContainsWhitespaces() || text.IndexOf(enclosingChar) >= 0)
                 {
                     text = enclosingChar.ToString() + text + enclosingChar.ToString();
                 }
@@ -448,13 +448,17 @@ namespace Galtania.Silverlight.Extensions.Controls
                 {
                     var templateCol = templateColumn.CellTemplate.LoadContent();
                     element = templateCol as FrameworkElement;
+                    if (element != null)
+                    {
+                        element.DataContext = dataItem;
+                    }
                 }
                 else if (textColumn != null)
                 {
                     TextBlock tx = new TextBlock();
-                    if (column.CellStyle != null)
+                    if (textColumn.ElementStyle != null)
                     {
-                        tx.Style = column.CellStyle;
+                        tx.Style = textColumn.ElementStyle;
                     }
 
                     tx.DataContext = dataItem;
