@@ -190,7 +190,11 @@ namespace Galtania.Silverlight.Extensions.Controls
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {
             base.PrepareContainerForItemOverride(element, item);
-            ((ComboBoxItem)element).Visibility = ComputeVisibility(item, this.FilterText);
+            int index = this.ItemContainerGenerator.IndexFromContainer(element);
+            if (index < 0 || index >= this.FilterStartIndex)
+            {
+                ((ComboBoxItem)element).Visibility = ComputeVisibility(item, this.FilterText);
+            }
         }
 
         protected override void OnDropDownOpened(EventArgs e)
