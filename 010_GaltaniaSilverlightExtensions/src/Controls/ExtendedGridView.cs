@@ -25,11 +25,13 @@ namespace Galtania.Silverlight.Extensions.Controls
         {
             base.OnApplyTemplate();
 
+            var behaviors = Interaction.GetBehaviors(this);
+            if (behaviors.Contains(_ContextMenuBehavior)) return;
+
             _ContextMenuBehavior.ColumnVisibilityChanged += contextMenuBehavior_ColumnVisibilityChanged;
             _ContextMenuBehavior.MultipleColumnVisibilityChanging += contextMenuBehavior_MultipleColumnVisibilityChanging;
             _ContextMenuBehavior.MultipleColumnVisibilityChanged += contextMenuBehavior_MultipleColumnVisibilityChanged;
 
-            var behaviors = Interaction.GetBehaviors(this);
             behaviors.Add(_ContextMenuBehavior);
         }
 
@@ -346,6 +348,10 @@ namespace Galtania.Silverlight.Extensions.Controls
 
         private void GroupDescriptors_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.OldItems != null)
+            {
+                e.OldItems.Cast<IGroupDescriptor>().Select(item => GetColumn(item)).Where(item => item != null).Foreach(item => item.IsVisible = true);
+            }
             UpdateGroupedColumnVisibility();
         }
 

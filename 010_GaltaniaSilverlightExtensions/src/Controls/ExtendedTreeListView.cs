@@ -1,3 +1,4 @@
+using System.Linq;
 using Galtania.Silverlight.Extensions.Behaviors;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
@@ -15,6 +16,8 @@ namespace Galtania.Silverlight.Extensions.Controls
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
+
+            if (Microsoft.Xaml.Behaviors.Interaction.GetBehaviors(this).OfType<GridViewContextMenuBehavior>().Any()) return;
 
             var contextMenuBehavior = new GridViewContextMenuBehavior();
             Microsoft.Xaml.Behaviors.Interaction.GetBehaviors(this).Add(contextMenuBehavior);
