@@ -55,7 +55,7 @@ namespace Galtania.Silverlight.Extensions.Controls
             {
                 SelectedItemsEx.Clear();
 
-                foreach (var item in ItemsSource)
+                foreach (var item in ItemsSource ?? Items)
                 {
                     if (SelectedItems.Contains(item))
                     {
