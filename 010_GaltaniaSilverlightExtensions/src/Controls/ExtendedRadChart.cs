@@ -15,7 +15,8 @@ namespace Galtania.Silverlight.Extensions.Controls
         {
             base.OnApplyTemplate();
 
-            Microsoft.Xaml.Behaviors.Interaction.GetBehaviors(this).Add(_ContextMenuBehavior);
+            if (!Microsoft.Xaml.Behaviors.Interaction.GetBehaviors(this).Contains(_ContextMenuBehavior))
+                Microsoft.Xaml.Behaviors.Interaction.GetBehaviors(this).Add(_ContextMenuBehavior);
 
         }
 
