@@ -207,7 +207,7 @@ namespace Galtania.Silverlight.Extensions.Controls
                 // handled rather than during it.
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    this._TbFilter.Focus();
+                    this._TbFilter?.Focus();
                 }));
             }
         }

@@ -250,7 +250,11 @@ namespace Galtania.Silverlight.Extensions.Controls
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {
             base.PrepareContainerForItemOverride(element, item);
-            ((RadComboBoxItem)element).Visibility = ComputeVisibility(item, FilterText);
+            int index = ItemContainerGenerator.IndexFromContainer(element);
+            if (index < 0 || index >= FilterStartIndex)
+            {
+                ((RadComboBoxItem)element).Visibility = ComputeVisibility(item, FilterText);
+            }
         }
 
         #endregion FilterVisibility
@@ -263,7 +267,7 @@ namespace Galtania.Silverlight.Extensions.Controls
                 // BeginInvoke queues the focus call behind the processing that is opening the
                 // drop-down, so the filter box receives focus only after that processing has
                 // finished.
-                Dispatcher.BeginInvoke(new Action(() => _TbFilter.Focus()));
+                Dispatcher.BeginInvoke(new Action(() => _TbFilter?.Focus()));
             }
         }
 
