@@ -81,6 +81,7 @@ namespace Galtania.Silverlight.Extensions.Controls
         /// </summary>
         protected override void OnClick()
         {
+            base.OnClick();
             if (CloseOnClick)
             {
                 IsOpen = !IsOpen;
