@@ -175,18 +175,18 @@ namespace Galtania.Silverlight.Extensions.Controls
                                        Regex.Replace(preceeding, SPLIT_URL_REGEX, urlMatchEvaluator, RegexOptions.Singleline),
                                        hyperLink,
                                        displayedHyperLink,
-                                       postceeding);
+                                       EscapeLeadingBrace(postceeding));
                     }
                     else
                     {
                         // Produces a text block for the preceding text, the link button, and a
                         // text block for the following text. All values were entity-escaped
-                        // earlier, so they go into the attribute values unchanged.
+                        // earlier; a leading brace in the surrounding text is escaped as well.
                         result = string.Format("<TextBlock TextWrapping=\"Wrap\" Text=\"{0}\" /><telerik:RadHyperlinkButton xmlns:telerik=\"http://schemas.telerik.com/2008/xaml/presentation\" NavigateUri =\"{1}\" Content=\"{2}\" TargetName=\"_blank\" /><TextBlock Text=\"{3}\"  TextWrapping=\"Wrap\"/>",
-                                       (preceeding),
+                                       EscapeLeadingBrace(preceeding),
                                        (hyperLink),
                                        (displayedHyperLink),
-                                       (postceeding));
+                                       EscapeLeadingBrace(postceeding));
                     }
                 }
                 else
@@ -194,10 +194,12 @@ namespace Galtania.Silverlight.Extensions.Controls
                     // A target that is not a well-formed relative or absolute URI is replaced by
                     // red marker text between the preceding and following text. The display text
                     // is not shown in this case.
-                    result = string.Format("<TextBlock TextWrapping=\"Wrap\" Text=\"{0}\" /><TextBlock Text=\"{1}\" Foreground=\"#FFFF0000\"/><TextBlock Text=\"{2}\"  TextWrapping=\"Wrap\"/>",
-                                  (preceeding),
+                    result = string.Format("{0}<TextBlock Text=\"{1}\" Foreground=\"#FFFF0000\"/><TextBlock Text=\"{2}\"  TextWrapping=\"Wrap\"/>",
+                                  (Regex.IsMatch(preceeding, SPLIT_URL_REGEX)
+                                      ? Regex.Replace(preceeding, SPLIT_URL_REGEX, urlMatchEvaluator, RegexOptions.Singleline)
+                                      : string.Format("<TextBlock TextWrapping=\"Wrap\" Text=\"{0}\" />", EscapeLeadingBrace(preceeding))),
                                   (" ungültiger Hyperlink "),
-                                  (postceeding));
+                                  EscapeLeadingBrace(postceeding));
                 }
             }
             else
@@ -208,6 +210,11 @@ namespace Galtania.Silverlight.Extensions.Controls
             }
 
             return result;
+        }
+
+        private static string EscapeLeadingBrace(string value)
+        {
+            return value.StartsWith("{", StringComparison.Ordinal) ? "{}" + value : value;
         }
 
         #endregion Hypertext
