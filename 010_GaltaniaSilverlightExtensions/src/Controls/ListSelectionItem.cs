@@ -271,7 +271,10 @@ namespace Galtania.Silverlight.Extensions.Controls
                 // After the contents change, the list is scrolled back to the top so the first
                 // match is in view.
                 var scrollViewer = this.lstAvailableItems.FindChildByType<ScrollViewer>();
-                scrollViewer.ScrollToTop();
+                if (scrollViewer != null)
+                {
+                    scrollViewer.ScrollToTop();
+                }
             }
         }
         #endregion
@@ -289,7 +292,7 @@ namespace Galtania.Silverlight.Extensions.Controls
             if (btnDropDown != null && tbFilter != null)
             {
                 // Set before opening. The list has no FilterableList yet at this point, so this
-                // only stores the text in the property.
+                // only stores the text in the property; the open handler then applies it.
                 FilterText = filterText;
 
                 btnDropDown.IsOpen = true;
@@ -568,7 +571,8 @@ namespace Galtania.Silverlight.Extensions.Controls
            
             pnlDropDownRoot.MinWidth = btnDropDown.ActualWidth;
             lstAvailableItems.SelectedItem = null;
-            lstAvailableItems.ItemsSource = IsFilterEnabled ? new FilterableList(SelectionControl.AvailableItems) : SelectionControl.AvailableItems;
+            lstAvailableItems.ItemsSource = IsFilterEnabled && SelectionControl.AvailableItems != null ? new FilterableList(SelectionControl.AvailableItems) : SelectionControl.AvailableItems;
+            OnFilterTextChanged();
 
             lstAvailableItems.Visibility = SelectionControl.AvailableItems != null && SelectionControl.AvailableItems.Count > 0 ? Visibility.Visible : Visibility.Collapsed;
             btnDelete.Visibility = SelectionControl.AvailableItems != null ? Visibility.Visible : Visibility.Collapsed;
