@@ -212,13 +212,21 @@ namespace Galtania.Silverlight.Extensions.Controls
 		#endregion
 
 		/// <summary>
-		/// Shown is not raised here but deferred to the first layout pass that gives the dialog a
-		/// real size, so handlers can rely on measured dimensions.
+		/// Shown is raised here only when the dialog is already visible and sized; otherwise it is
+		/// deferred to the first layout pass that gives the dialog a real size, so handlers can
+		/// rely on measured dimensions.
 		/// </summary>
 		public void Show()
 		{
+			bool alreadySized = this.Visibility == Visibility.Visible && this.ActualWidth > 0 && this.ActualHeight > 0;
 			this.Visibility = Visibility.Visible;
 			this.Focus();
+			this.SizeChanged -= this.PopupDialog_SizeChanged;
+			if (alreadySized)
+			{
+				this.OnShown();
+				return;
+			}
 			this.SizeChanged += this.PopupDialog_SizeChanged;
 		}
 
