@@ -70,7 +70,7 @@ namespace Galtania.Silverlight.Extensions.Controls
             SortDescriptorCollection columns = _DataControl.SortDescriptors;
             if (columns.Count > 0)
             {
-                var column = columns.OfType<ColumnSortDescriptor>().Select(column => column.Column).FirstOrDefault();
+                var column = columns.OfType<ColumnSortDescriptor>().Select(descriptor => descriptor.Column).FirstOrDefault();
                 if (column != null && column.AggregateFunctions.Count == 1)
                 {
                     _SortAggregateFunction = column.AggregateFunctions[0];
