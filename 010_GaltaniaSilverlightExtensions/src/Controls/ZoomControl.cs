@@ -100,6 +100,8 @@ namespace Galtania.Silverlight.Extensions.Controls
 				zc.Zoom = zc.MaxZoom;
 			else
 			{
+				zc.PixelOffsetX = -(zc.OffsetX * zc.Zoom);
+				zc.PixelOffsetY = -(zc.OffsetY * zc.Zoom);
 				if (zc._Invalidate)
 				{
 					if (zc.AutoFitToSize)
@@ -570,6 +572,16 @@ namespace Galtania.Silverlight.Extensions.Controls
 				OffsetY -= dragDelta.Y / Zoom;
 				lastDragPos = mousePos;
 			}
+		}
+
+		/// <summary>
+		/// Überschreibt OnLostMouseCapture().
+		/// </summary>
+		/// <param name="e"></param>
+		protected override void OnLostMouseCapture(MouseEventArgs e)
+		{
+			base.OnLostMouseCapture(e);
+			lastDragPos = null;
 		}
 
 		/// <summary>
