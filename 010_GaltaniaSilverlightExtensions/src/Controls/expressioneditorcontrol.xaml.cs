@@ -71,6 +71,7 @@ namespace Galtania.Silverlight.Extensions.Controls
 
         void OnFormulaChanged()
         {
+            rtbFormula.SelectAll();
             rtbFormula.Selection.Text = Formula;
         }
 
@@ -149,9 +150,16 @@ namespace Galtania.Silverlight.Extensions.Controls
             TextPointer position2;
             if (textPointer.GetNextInsertionPosition(LogicalDirection.Forward) == null)
             {
-                selectPlaceHolder(textPointer.GetNextInsertionPosition(LogicalDirection.Backward));
-                position1 = textPointer;
-                position2 = textPointer;
+                if (selectPlaceHolder(textPointer.GetNextInsertionPosition(LogicalDirection.Backward)))
+                {
+                    position1 = rtbFormula.Selection.Start;
+                    position2 = rtbFormula.Selection.End;
+                }
+                else
+                {
+                    position1 = textPointer;
+                    position2 = textPointer;
+                }
              }
             else
             {
@@ -174,7 +182,7 @@ namespace Galtania.Silverlight.Extensions.Controls
                 return -1;
             }
             var index = 0;
-            TextPointer tp = rtb.CaretPosition;
+            TextPointer tp = rtb.Document.ContentStart;
             while (tp != null)
             {
                 if (tp.CompareTo(textPointer) == 0)
@@ -277,7 +285,11 @@ namespace Galtania.Silverlight.Extensions.Controls
             }
             var offset = GetOffset(rtbFormula, rtbFormula.Selection.Start);
             rtbFormula.Selection.Text = formula;
-            var textPointer = rtbFormula.GetPositionFromPoint(new Point(offset, 0), true);
+            var textPointer = rtbFormula.Document.ContentStart;
+            for (var i = 0; i < offset && textPointer != null; i++)
+            {
+                textPointer = textPointer.GetNextInsertionPosition(LogicalDirection.Forward);
+            }
             textPointer = FindNextCharPosition(rtbFormula, textPointer, '<', '>', LogicalDirection.Forward);
             var position2 = FindNextCharPosition(rtbFormula, textPointer, '>', '<', LogicalDirection.Forward);
             while (textPointer != null && position2 != null &&
