@@ -22,7 +22,7 @@ namespace Galtania.Silverlight.Extensions.Expressions
             this.AutoConvertToDecimal = true;
             this.DefaultDecimalType = NumericType.Double;
             this.DefaultIntegerType = NumericType.Int;
-            this.CultureInfo = CultureInfo.CurrentUICulture;
+            this.CultureInfo = CultureInfo.CurrentCulture;
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Galtania.Silverlight.Extensions.Expressions
         /// <value>The identifier callback.</value>
         public IdentifierCallback IdentifierCallback { get; set; }
 
-        private readonly Dictionary<string, FunctionDefinition> _FunctionsByName = new Dictionary<string, FunctionDefinition>(StringComparer.OrdinalIgnoreCase);
+        private Dictionary<string, FunctionDefinition> _FunctionsByName = new Dictionary<string, FunctionDefinition>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// Gets the functions by name
@@ -82,6 +82,7 @@ namespace Galtania.Silverlight.Extensions.Expressions
         public ExpressionParserSettings Clone()
         {
             ExpressionParserSettings settings = (ExpressionParserSettings)this.MemberwiseClone();
+            settings._FunctionsByName = new Dictionary<string, FunctionDefinition>(this._FunctionsByName, StringComparer.OrdinalIgnoreCase);
             return settings;
         }
     }
