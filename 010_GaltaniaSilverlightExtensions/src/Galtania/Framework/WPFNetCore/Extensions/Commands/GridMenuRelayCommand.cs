@@ -50,7 +50,7 @@ namespace Galtania.Framework.WPFNetCore.Extensions.Commands
 
         public override bool CanExecute(object parameter)
         {
-            return IsExecutable;
+            return IsExecutable && base.CanExecute(parameter);
         }
 
         protected override bool HasCanExecuteAction => true;
