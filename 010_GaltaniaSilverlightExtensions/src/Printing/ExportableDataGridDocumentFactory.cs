@@ -69,10 +69,11 @@ namespace Galtania.Silverlight.Extensions.Printing
 			}
 
 			// Add rows for data
-			this.AddDataRows(table, exportableDataGrid.ItemsSource.Cast<object>(), columnsFromGrid);
+			var items = exportableDataGrid.ItemsSource == null ? Enumerable.Empty<object>() : exportableDataGrid.ItemsSource.Cast<object>();
+			this.AddDataRows(table, items, columnsFromGrid);
 
 			// Add status message
-			int numberOfRows = exportableDataGrid.ItemsSource.Cast<object>().Count();
+			int numberOfRows = items.Count();
 			if (numberOfRows > MAX_TABLE_ROWS_LIMIT)
 			{
 				tableDoc.StatusMessage = string.Format(MAX_TABLE_ROWS_EXCEEDED_WARNING, MAX_TABLE_ROWS_LIMIT, numberOfRows);
