@@ -129,18 +129,22 @@ namespace Galtania.Silverlight.Extensions.Printing
                 index++;
             }
 
-            if (grid.Items.Count > MAX_TABLE_ROWS_LIMIT)
+            int printedItemsCount = grid.Items.Groups == null && grid.SelectedItems.Count > 1
+                ? grid.SelectedItems.Count
+                : grid.Items.Count;
+
+            if (printedItemsCount > MAX_TABLE_ROWS_LIMIT)
             {
                 document.StatusMessage = string.Format(
                     MAX_TABLE_ROWS_EXCEEDED_WARNING,
                     MAX_TABLE_ROWS_LIMIT,
-                    grid.Items.Count);
+                    printedItemsCount);
             }
             else
             {
                 document.StatusMessage = string.Format(
                     TABLE_ROWS_IMPORT_SUCCESS,
-                    grid.Items.Count);
+                    printedItemsCount);
             }
 
             section.Blocks.Add(table);
