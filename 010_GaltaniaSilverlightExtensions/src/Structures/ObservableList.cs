@@ -188,9 +188,10 @@ namespace Galtania.Silverlight.Extensions.Structures
                             return (linqRealIndex > realIndex);
                         });
 
-                        if (stopItem != null)
+                        int stopIndex = filteredList.IndexOf(stopItem);
+                        if (stopIndex >= 0 && this.IndexOf(stopItem) > realIndex)
                         {
-                            filteredList.Insert(filteredList.IndexOf(stopItem), item);
+                            filteredList.Insert(stopIndex, item);
                         }
                         else
                         {
@@ -256,6 +257,10 @@ namespace Galtania.Silverlight.Extensions.Structures
                 NotifyCollectionChangedEventArgs eventArgument = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset);
                 this.OnCollectionChanged(eventArgument);
             }
+            else
+            {
+                this.FilterList();
+            }
         }
 
         /// <summary>
@@ -292,6 +297,18 @@ namespace Galtania.Silverlight.Extensions.Structures
                 //notify about changes to the data
                 NotifyCollectionChangedEventArgs eventArgument = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset);
                 this.OnCollectionChanged(eventArgument);
+            }
+            else
+            {
+                for (int i = filteredList.Count - 1; i >= 0; i--)
+                {
+                    if (!this.Contains(filteredList[i]))
+                    {
+                        filteredList.RemoveAt(i);
+                    }
+                }
+
+                this.FilterList();
             }
         }
 
