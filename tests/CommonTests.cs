@@ -153,6 +153,10 @@ namespace MiniWebShop.Tests
             items.AlignTo(new[] { "a", "b", "c", "d" });
 
             Assert.Equal(new[] { "a", "b", "c", "d" }, items);
+
+            var twice = new ObservableCollection<string> { "a" };
+            twice.AlignTo(new[] { "a", "a" });
+            Assert.Equal(new[] { "a", "a" }, twice);
         }
 
         [Theory]
@@ -209,6 +213,7 @@ namespace MiniWebShop.Tests
             Expression<Func<string>> member = () => DateTime.Now.ToString();
             Assert.Equal("Total", ((Expression<Func<decimal>>)(() => new Invoice().Total)).GetPropertyPath());
             Assert.Equal("Net.Scale", ((Expression<Func<Invoice, byte>>)(i => i.Net.Scale)).GetPropertyPath());
+            Assert.Equal("Net", ((Expression<Func<Invoice, object>>)(i => i.Net)).GetPropertyPath());
             Assert.Throws<ArgumentOutOfRangeException>(() => member.GetPropertyPath());
 
             using var cts = new CancellationTokenSource();

@@ -338,6 +338,9 @@ namespace MiniWebShop.Tests
             Assert.False(validation.HasErrors);
             Assert.Null(validation.Error);
             Assert.Null(validation["Name"]);
+
+            validation.SetValidationActions("", () => "Eingaben fehlen");
+            Assert.Equal(("Eingaben fehlen", true), (validation[""], validation.HasErrors));
         }
 
         private class LoadingViewModel : AbstractLoadingViewModelBase

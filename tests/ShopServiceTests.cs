@@ -515,6 +515,9 @@ namespace MiniWebShop.Tests
             profile.Strasse = "Am Markt 2";
             profile.Plz = 25813;
             profile.Ort = "Husum";
+            Assert.Equal("Eva Meier (meier)", profile.DisplayName);
+            profile.Nachname = "Meier-Lund";
+            Assert.Equal("Eva Meier-Lund (meier)", profile.DisplayName);
             UpdateCustomerProfileResponse updated = await client.UpdateCustomerProfileAsync(profile);
             client.Close();
 
