@@ -289,7 +289,7 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
                         this.isEntryChanged = false;
                         this.createNewEntry = false;
                         this.SetButtons();
-                        ((ObservableCollection<NewsMessage>)(object)this.lbNews.ItemsSource).Remove(thisnews);
+                        ((ObservableCollection<NewsMessage>)this.lbNews.ItemsSource).Remove(thisnews);
                         this.DataContext = null;
                         this.lbNews.SelectedItem = null;
                         this.contentPanel.Visibility = Visibility.Collapsed;
@@ -319,7 +319,7 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
                 this.noDatePanel.Visibility = Visibility.Collapsed;
                 // A null TargetUserName means the message is for all customers; otherwise the
                 // matching profile is looked up by user name.
-                if (((NewsMessage)(object)this.lbNews.SelectedItem).TargetUserName == null)
+                if (((NewsMessage)this.lbNews.SelectedItem).TargetUserName == null)
                 {
                     this.cboTarget.SelectedItem = null;
                     // Checking rdAllCustomers raises radio_Checked, which also clears and disables
@@ -334,7 +334,7 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
                     // previous state.
                     foreach (CustomerProfile profile in this.cboTarget.ItemsSource)
                     {
-                        if (profile.Username.Equals(((NewsMessage)(object)this.lbNews.SelectedItem).TargetUserName))
+                        if (profile.Username.Equals(((NewsMessage)this.lbNews.SelectedItem).TargetUserName))
                         {
                             // Setting SelectedItem raises cboTarget_SelectionChanged, but the user
                             // name already matches, so isEntryChanged stays false.
@@ -374,7 +374,7 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
         {
             if (this.lbNews.SelectedItem is NewsMessage)
             {
-                this.SaveNews((NewsMessage)(object)this.lbNews.SelectedItem);
+                this.SaveNews((NewsMessage)this.lbNews.SelectedItem);
             }
         }
     }
@@ -392,7 +392,7 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
                 Title = string.Empty,
                 CreateDate = DateTime.Now
             };
-            ((ObservableCollection<NewsMessage>)(object)this.lbNews.ItemsSource).Insert(0, newentry);
+            ((ObservableCollection<NewsMessage>)this.lbNews.ItemsSource).Insert(0, newentry);
             // Selecting the new entry runs HandleUnsavedChanges while createNewEntry is still
             // false, so the editor shows the entry without a prompt; the flag is set only
             // afterwards.
@@ -408,7 +408,7 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
         // HandleUnsavedChanges.
         if (!createNewEntry && this.lbNews.SelectedItem is NewsMessage)
         {
-            this.WS_DeleteNews((NewsMessage)(object)this.lbNews.SelectedItem);
+            this.WS_DeleteNews((NewsMessage)this.lbNews.SelectedItem);
         }
     }
 
@@ -418,8 +418,8 @@ public partial class NewsVerwaltung : BaseMiniWebShopPanel
         // leaves the message untouched.
         if (this.cboTarget.SelectedItem is CustomerProfile)
         {
-            var news = (NewsMessage)(object)this.lbNews.SelectedItem;
-            var customer = (CustomerProfile)(object)this.cboTarget.SelectedItem;
+            var news = (NewsMessage)this.lbNews.SelectedItem;
+            var customer = (CustomerProfile)this.cboTarget.SelectedItem;
             if (news != null)
             {
                 // Only a different user name counts as a change; re-selecting the current target,
