@@ -236,13 +236,12 @@ namespace MiniWebShop
     {
         public static System.Net.NetworkCredential CreateProxyCredentials(this IServiceSettings settings)
         {
-            System.Net.NetworkCredential cred = new System.Net.NetworkCredential
+            return new System.Net.NetworkCredential
             {
                 UserName = settings.ProxyUsername,
                 Password = settings.ProxyPassword,
                 Domain = settings.ProxyUserDomainName
             };
-            return cred;
         }
     }
 }

@@ -295,14 +295,13 @@ namespace MiniWebShop
             Boolean result = false;
             if (searchText != null)
             {
-                var actualSearch = searchText;
                 IEnumerable<ArticleDetails> allItems = this.AllLoadedArticles;
-                if (String.IsNullOrEmpty(actualSearch) && this.AllLoadedArticles.Count > 0)
+                if (String.IsNullOrEmpty(searchText) && this.AllLoadedArticles.Count > 0)
                 {
                     localResults = allItems;
                     result = true;
                 }
-                else if (this.dictFilterResults.TryGetValue(actualSearch, out localResults))
+                else if (this.dictFilterResults.TryGetValue(searchText, out localResults))
                 {
                     result = true;
                 }
@@ -313,9 +312,9 @@ namespace MiniWebShop
                     // ArgumentException here. Articles without SearchText are matched on
                     // Bezeichnung. The filtered list is materialised and cached under the search
                     // text, so repeating that text is an exact cache hit.
-                    Regex filterPattern = new Regex(actualSearch, RegexOptions.IgnoreCase);
+                    Regex filterPattern = new Regex(searchText, RegexOptions.IgnoreCase);
                     localResults = allItems.Where(item => filterPattern.IsMatch(item.SearchText ?? item.Bezeichnung)).ToList();
-                    this.dictFilterResults.Add(actualSearch, localResults);
+                    this.dictFilterResults.Add(searchText, localResults);
                     result = true;
                 }
             }

@@ -223,10 +223,9 @@ namespace MiniWebShop.Controls
         {
             if (response.Body.RemovePatientResult == 0)
             {
-                var p = patient;
                 // Removes the instance that was selected in the grid, which came from
                 // WSData.Instance.Patienten through Patienten and FilteredPatienten.
-                WSData.Instance.Patienten.Remove(p);
+                WSData.Instance.Patienten.Remove(patient);
             }
             else if (response.Body.RemovePatientResult == -2)
             {
@@ -245,15 +244,14 @@ namespace MiniWebShop.Controls
             if (response.Body.AddPatientResult == 0)
             {
                 //Patient Root Level setzen
-                var p = patient;
                 // Overwrites the temporary GUID and fills Kundennummer from the server response.
                 // It then sets the owner to the logged-in profile before the patient enters the
                 // shared list.
-                p.ID = response.Body.generatedId;
-                p.Kundennummer = response.Body.generatedKundennumer;
-                p.FK_Owner = App.Current.User.Profile.Key;
+                patient.ID = response.Body.generatedId;
+                patient.Kundennummer = response.Body.generatedKundennumer;
+                patient.FK_Owner = App.Current.User.Profile.Key;
 
-                WSData.Instance.Patienten.Add(p);
+                WSData.Instance.Patienten.Add(patient);
                 // Sorts after the append so the new patient takes its sorted position in the list.
                 WSData.Instance.SortPatienten();
             }

@@ -6,7 +6,6 @@
 using MiniWebShop.ShopService;
 using Galtania.Framework.Logging;
 using System;
-using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -20,7 +19,7 @@ namespace MiniWebShop.Controls
             {
                 InitializeComponent();
 
-                cboLieferart.ItemsSource = (IEnumerable)Patient.AlleLieferarten;
+                cboLieferart.ItemsSource = Patient.AlleLieferarten;
             }
             catch (Exception ex)
             {

@@ -23,8 +23,7 @@ namespace MiniWebShop.Converters
             if (value is PatientWunschLieferart)
             {
                 // First throws when no entry carries this key.
-                var lieferart = Patient.AlleLieferarten.First(item => item.Key == (PatientWunschLieferart)value);
-                return lieferart;
+                return Patient.AlleLieferarten.First(item => item.Key == (PatientWunschLieferart)value);
             }
             return null;
         }
@@ -34,8 +33,7 @@ namespace MiniWebShop.Converters
             if (value is string)
             {
                 // The display text must match exactly, case included.
-                var lieferart = Patient.AlleLieferarten.Where(item => string.Equals(item.Value, (string)value)).Select(item => (object)item.Key).FirstOrDefault();
-                return lieferart;
+                return Patient.AlleLieferarten.Where(item => string.Equals(item.Value, (string)value)).Select(item => (object)item.Key).FirstOrDefault();
             }
             var res = value as KeyValuePair<PatientWunschLieferart, string>?;
             if (res.HasValue) return res.Value.Key;

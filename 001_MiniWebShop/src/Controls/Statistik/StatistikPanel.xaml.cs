@@ -296,10 +296,10 @@ public partial class StatistikPanel : UserControl
 	/// Renders the given grid into PNG bytes and wraps them in a new Image, so what gets printed is
 	/// a detached bitmap copy, not the live control.
 	/// </summary>
-	private static UIElement GetImage(Grid chartTelerikUmsatz)
+	private static UIElement GetImage(Grid grid)
 	{
 		using MemoryStream stream = new MemoryStream();
-		chartTelerikUmsatz.ExportToImage(stream, new PngBitmapEncoder());
+		grid.ExportToImage(stream, new PngBitmapEncoder());
 		stream.Position = 0;
 		BitmapImage bitmapImage = new BitmapImage();
 		bitmapImage.BeginInit();
@@ -308,11 +308,11 @@ public partial class StatistikPanel : UserControl
 		bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
 		bitmapImage.StreamSource = stream;
 		bitmapImage.EndInit();
-		System.Windows.Controls.Image obj = new System.Windows.Controls.Image
+		System.Windows.Controls.Image image = new System.Windows.Controls.Image
 		{
 			Source = bitmapImage
 		};
-		obj.Margin = new Thickness(10.0);
-		return obj;
+		image.Margin = new Thickness(10.0);
+		return image;
 	}
 }

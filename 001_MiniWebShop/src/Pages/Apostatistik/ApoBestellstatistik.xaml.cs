@@ -90,7 +90,7 @@ namespace MiniWebShop.Pages.Apostatistik
         public override void Load()
         {
             // Month-to-date default: on the 17th the span runs from the 1st to today.
-            dteStart.SelectedDate = (DateTime?)new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            dteStart.SelectedDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             dteEnd.SelectedDate = DateTime.Now;
         }
 

@@ -36,16 +36,14 @@ namespace MiniWebShop.Pages.Dokumentation
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             Uri baseUri = new Uri(ServiceFactory.Instance.GetBaseUri());
-            System.Uri onlineHilfeApoUri = OnlineHilfeApoUrl;
-            System.Uri onlineHilfeApoKundeUri = OnlineHilfeApoKundenUrl;
             // A relative Uri replaces the base's last path segment unless the base ends with a
             // slash.
             Uri troubleshoot = new Uri(baseUri, "Manual.aspx?downloadUri=Troubleshoot");
             Uri weitereEinstellungen = new Uri(baseUri, "Manual.aspx?downloadUri=WeitereEinstellungen");
             Uri sysadmin = new Uri(baseUri, "Manual.aspx?downloadUri=Sysadmin");
 
-            onlineHilfeApo.NavigateUri = onlineHilfeApoUri;
-            onlineHilfeApoKunde.NavigateUri = onlineHilfeApoKundeUri;
+            onlineHilfeApo.NavigateUri = OnlineHilfeApoUrl;
+            onlineHilfeApoKunde.NavigateUri = OnlineHilfeApoKundenUrl;
             this.btnSublieferenten.NavigateUri = OnlineHilfeSublieferantUrl;
 
             this.btnTroubleshoot.NavigateUri = troubleshoot;

@@ -189,9 +189,9 @@ namespace MiniWebShop.Pages.Einkauf
             OKCancelDialogContent Rezeptcontent = new OKCancelDialogContent();
             Rezeptcontent.Height = 550;
             Rezeptcontent.Width = 700;
-            RezeptViewer crea = new RezeptViewer();
-            crea.OrderAsRezeptContent = OrderedBasket;
-            Rezeptcontent.Content = crea;
+            RezeptViewer rezeptViewer = new RezeptViewer();
+            rezeptViewer.OrderAsRezeptContent = OrderedBasket;
+            Rezeptcontent.Content = rezeptViewer;
             Rezeptcontent.CanCancel = false;
             Rezeptcontent.OkButtonContent = "Schließen";
             Rezeptcontent.Show();

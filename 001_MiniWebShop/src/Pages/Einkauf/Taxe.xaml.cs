@@ -41,10 +41,10 @@ namespace MiniWebShop.Pages.Einkauf
         /// Backing list for the indication tree. The instance is never replaced, only cleared and
         /// refilled, so the tree view's binding to IndikationTreeItems stays attached.
         /// </summary>
-        private readonly ObservableCollection<TreeItemViewModel> _TreeItemViewModel = new ObservableCollection<TreeItemViewModel>();
+        private readonly ObservableCollection<TreeItemViewModel> _IndikationTreeItems = new ObservableCollection<TreeItemViewModel>();
         public ObservableCollection<TreeItemViewModel> IndikationTreeItems
         {
-            get { return this._TreeItemViewModel; }
+            get { return this._IndikationTreeItems; }
         }
 
         #region Dependency Properties
@@ -67,7 +67,7 @@ namespace MiniWebShop.Pages.Einkauf
         /// </summary>
         private static void IsBusy_ValueChanged(DependencyObject depO, DependencyPropertyChangedEventArgs depE)
         {
-            var c = (depO as Taxe);
+            var taxe = (depO as Taxe);
             var currentState = (bool)depE.NewValue;
 
             // Starting and stopping follow the flag. The callback fires only on a real change, so
@@ -81,7 +81,7 @@ namespace MiniWebShop.Pages.Einkauf
                 App.Current.StatusBar.StopLoading();
             }
 
-            c.UpdateVisibility();
+            taxe.UpdateVisibility();
         }
 
         /// <summary>
@@ -241,8 +241,8 @@ namespace MiniWebShop.Pages.Einkauf
 
             // All three lists are complete before the task starts, and the task links them without
             // touching the bound collection until its final dispatcher call.
-            var thread = new System.Threading.Tasks.Task(() => CreateTreeItems(info, level1, level2, level3));
-            thread.Start();
+            var task = new System.Threading.Tasks.Task(() => CreateTreeItems(info, level1, level2, level3));
+            task.Start();
         }
 
         /// <summary>
@@ -404,10 +404,10 @@ namespace MiniWebShop.Pages.Einkauf
         /// </summary>
         private void Korb_Click(object sender, RoutedEventArgs e)
         {
-            var b = sender as RadHyperlinkButton;
-            if (b != null)
+            var button = sender as RadHyperlinkButton;
+            if (button != null)
             {
-                var article = (b.Tag as ArticleDetails);
+                var article = (button.Tag as ArticleDetails);
                 if (article.Menge > 0)
                 {
                     var verbot = article.GetExtensionValue("Bestellverbot");
@@ -441,7 +441,7 @@ namespace MiniWebShop.Pages.Einkauf
                         }
                         else
                         {
-                            b.Focus();
+                            button.Focus();
                         }
                     }
                     else
@@ -577,7 +577,7 @@ namespace MiniWebShop.Pages.Einkauf
                     // indications are not shown while the new ones load.
                     this.IndikationTreeItems.Clear();
                     detailsExpander.DataContext = new AbdaArticleDetail { PZN = articleDetail.Pzn };
-                    var result = await ServiceFactory.Instance.CallWebservice<GetindikationInfoResponse>(service => service.GetindikationInfoAsync((articleDetail as ArticleDetails).Pzn));
+                    var result = await ServiceFactory.Instance.CallWebservice<GetindikationInfoResponse>(service => service.GetindikationInfoAsync(articleDetail.Pzn));
                     if (result.IsSuccessful)
                     {
                         GetindikationInfoCompleted(result.Data);
@@ -642,9 +642,7 @@ namespace MiniWebShop.Pages.Einkauf
         {
             get
             {
-                string result = null;
-
-                return result;
+                return null;
             }
         }
 

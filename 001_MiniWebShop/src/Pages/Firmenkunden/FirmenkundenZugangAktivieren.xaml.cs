@@ -201,13 +201,11 @@ namespace MiniWebShop.Pages.Firmenkunden
 			// Both the button state and the activation call depend on this: e-mail and password
 			// must pass their ValidatingTextBox checks and the three name fields must be
 			// non-empty.
-			bool b = txtEmail.IsValid
+			return txtEmail.IsValid
 			&& !String.IsNullOrEmpty(txtNachname.Text)
 			&& txtPass.IsValid
 			&& !String.IsNullOrEmpty(txtUsername.Text)
 			&& !String.IsNullOrEmpty(txtVorname.Text);
-
-			return b;
 		}
 
 		private void btActivate_Click(object sender, RoutedEventArgs e)

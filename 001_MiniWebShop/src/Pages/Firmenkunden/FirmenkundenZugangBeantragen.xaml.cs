@@ -119,29 +119,29 @@ namespace MiniWebShop.Pages.Firmenkunden
 		{
 			// Prepare UI
 			UserInputData dataContext = new UserInputData();
-			// Both flags must end up true for the preload: passSet records the company-login
-			// argument, canAutoCalc the password argument.
-			bool canAutoCalc = false;
-			bool passSet = false;
+			// Both flags must end up true for the preload: loginSet records the company-login
+			// argument, passwordSet the password argument.
+			bool passwordSet = false;
+			bool loginSet = false;
 
 			// check for command line args
 			if (CommandLineArguments.Instance.IsSet("firmenkundenzugang"))
 			{
 				this.txtFirmaUsername.Text = CommandLineArguments.Instance.GetArgument("firmenkundenzugang").FirstValue;
-				passSet = true;
+				loginSet = true;
 			}
 
 			if (CommandLineArguments.Instance.IsSet("firmenkundenkennwort"))
 			{
 				this.txtFirmaPass.Password = CommandLineArguments.Instance.GetArgument("firmenkundenkennwort").FirstValue;
-				canAutoCalc = true;
+				passwordSet = true;
 			}
 
 			// then set it into the view
 			this.DataContext = dataContext;
 
 			// then calucate Firma if we have it ready
-			if (passSet && canAutoCalc) // speed things up if we have the command line values defined
+			if (loginSet && passwordSet) // speed things up if we have the command line values defined
 			{
 				// With both command-line values present, the company is fetched directly instead
 				// of waiting for the typed-input lookup.

@@ -423,7 +423,7 @@ namespace MiniWebShop.Pages.Sublieferanten
             System.Collections.Generic.IEnumerable<ArticleDetails> selectedOriginal = this.lstFoundArticles.ItemsSource as System.Collections.Generic.IEnumerable<ArticleDetails>;        //Wir müssen die Selected-Collection enumerieren, und dann in einer anderen Collection die Einträge entfernen, da enumerieren und dabei ändern nicht geht.
             IList<SubSupplierArticle> assigned = this.lstAssignedArticles.ItemsSource as IList<SubSupplierArticle>;
             // Assumes a supplier is selected; the article panel is only visible while one is.
-            string supsup = (this.lstSuppliers.SelectedItem as SubSupplierUserProfile).Key;
+            string supplierKey = (this.lstSuppliers.SelectedItem as SubSupplierUserProfile).Key;
             if (selectedOriginal != null && assigned != null)
             {
                 bool needUpdate = false;
@@ -434,7 +434,7 @@ namespace MiniWebShop.Pages.Sublieferanten
                     // The found list holds ArticleDetails while the assigned list holds
                     // SubSupplierArticle, so each entry is mapped field by field and tagged with
                     // the selected supplier's Key.
-                    SubSupplierArticle newassign = new SubSupplierArticle() { ArticleId = a.ArticleGuid, Bezeichnung = a.Bezeichnung, PZN = a.Pzn, SubSupplierId = supsup };
+                    SubSupplierArticle newassign = new SubSupplierArticle() { ArticleId = a.ArticleGuid, Bezeichnung = a.Bezeichnung, PZN = a.Pzn, SubSupplierId = supplierKey };
                     SubSupplierUserProfile conflictWith;
 
                     // Checked before the Contains test, so an article found in any supplier's list
@@ -489,7 +489,7 @@ namespace MiniWebShop.Pages.Sublieferanten
         private void Add_Click(object sender, RoutedEventArgs e)
         {
             IList<SubSupplierArticle> assigned = this.lstAssignedArticles.ItemsSource as IList<SubSupplierArticle>;
-            string supsup = (this.lstSuppliers.SelectedItem as SubSupplierUserProfile).Key;
+            string supplierKey = (this.lstSuppliers.SelectedItem as SubSupplierUserProfile).Key;
             if (this.lstFoundArticles.SelectedItems != null && assigned != null)
             {
                 bool needUpdate = false;
@@ -499,7 +499,7 @@ namespace MiniWebShop.Pages.Sublieferanten
                 // change SelectedItems while it is enumerated.
                 foreach (ArticleDetails a in this.lstFoundArticles.SelectedItems)
                 {
-                    SubSupplierArticle newassign = new SubSupplierArticle() { ArticleId = a.ArticleGuid, Bezeichnung = a.Bezeichnung, PZN = a.Pzn, SubSupplierId = supsup };
+                    SubSupplierArticle newassign = new SubSupplierArticle() { ArticleId = a.ArticleGuid, Bezeichnung = a.Bezeichnung, PZN = a.Pzn, SubSupplierId = supplierKey };
                     SubSupplierUserProfile conflictWith;
 
                     if (IsArticleAlreadyAssigned(newassign, out conflictWith)) //Konflikt! 

@@ -15,7 +15,6 @@ using Galtania.Silverlight.Extensions.Structures;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
@@ -302,13 +301,9 @@ namespace MiniWebShop.Pages.Verwaltung
                 
                 if (needsrefresh)
                 {
-                    bool needs = needsrefresh;
-                    if (needs)
-                    {
-                        // Re-running the customer search replaces the customer grid with the
-                        // server's state, which also resets dirtyArticles.
-                        WS_FindKundenArticles();
-                    }
+                    // Re-running the customer search replaces the customer grid with the
+                    // server's state, which also resets dirtyArticles.
+                    WS_FindKundenArticles();
                 }
 
                 App.Current.StatusBar.SetStatusText("Artikel entfernt", "WSCompl_RemovePriceListArticle");
@@ -409,18 +404,17 @@ namespace MiniWebShop.Pages.Verwaltung
         {
             if (response.Body.FindArticlesResult == 0)
             {
-                ExtendedGridView grid = extendedGrid;
-                if (grid != null)
+                if (extendedGrid != null)
                 {
                     // Unhooks the old list's items and handlers before the new list is built, so
                     // edits on objects from an earlier search no longer mark prices as dirty.
-                    clearArticleGrid(grid);
+                    clearArticleGrid(extendedGrid);
 
                     // The collection handler is attached before AddRange, so any change events the
                     // fill raises reach articleList_CollectionChanged, which attaches the price
                     // handler to the new items.
                     ObservableList<ArticleDetails> synchronized = new ObservableList<ArticleDetails>();
-                    ((ObservableCollection<ArticleDetails>)synchronized).CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(articleList_CollectionChanged);
+                    synchronized.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(articleList_CollectionChanged);
 
                     synchronized.AddRange(response.Body.details);
 
@@ -428,7 +422,7 @@ namespace MiniWebShop.Pages.Verwaltung
                     {
                         a.ValidatePrice = true;
                     });
-                    grid.ItemsSource = synchronized;
+                    extendedGrid.ItemsSource = synchronized;
 
                     // dirtyArticles holds keys of the customer grid's items, so a fresh customer
                     // load drops unsaved edits; a supplier reload leaves them alone.

@@ -46,13 +46,13 @@ namespace MiniWebShop.Pages.Verwaltung
 
         async void WS_GetAllRights()
         {
-            var updateCustomerItem = await ServiceFactory.Instance.CallWebservice(service => service.GetAllRightsAsync());
+            var result = await ServiceFactory.Instance.CallWebservice(service => service.GetAllRightsAsync());
 
-            if (updateCustomerItem.IsSuccessful)
-                WSCompl_GetAllRights(updateCustomerItem.Data);
+            if (result.IsSuccessful)
+                WSCompl_GetAllRights(result.Data);
             else
             {
-                App.Current.StatusBar.SetStatusText("Fehler: " + updateCustomerItem.Error.Message, System.Windows.Media.Colors.Red, "WS_GetAllRights");
+                App.Current.StatusBar.SetStatusText("Fehler: " + result.Error.Message, System.Windows.Media.Colors.Red, "WS_GetAllRights");
             }
         }
 

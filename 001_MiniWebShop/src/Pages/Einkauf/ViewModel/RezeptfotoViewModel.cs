@@ -250,8 +250,7 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
         {
             if (response.Body.RemoveRezeptResult == 0)
             {
-                var removeData = uploadData;
-                this.RezeptFotos.Remove(removeData);
+                this.RezeptFotos.Remove(uploadData);
                 this.SelectedRezeptFoto = null;
                 try
                 {
@@ -274,10 +273,9 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
         {
             if (response.Body.SetRezeptResult == 0)
             {
-                var uploadData = data;
-                uploadData.ID = response.Body.newId;
-                this.RezeptFotos.Add(uploadData);
-                this.SelectedRezeptFoto = uploadData;
+                data.ID = response.Body.newId;
+                this.RezeptFotos.Add(data);
+                this.SelectedRezeptFoto = data;
             }
         }
 
@@ -352,7 +350,7 @@ namespace MiniWebShop.Pages.Einkauf.ViewModel
                 using (Stream fileStream = openFileDialog.OpenFile())
                 {
                     fileData = new byte[fileStream.Length];
-                    fileStream.Read(fileData, 0, (int)fileData.Length);
+                    fileStream.Read(fileData, 0, fileData.Length);
                 }
             }
             else

@@ -320,7 +320,7 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
                 {
                     // Where returns a deferred query, so IsApproved and the filter text are read
                     // each time the view enumerates it, not copied once here.
-                    this.FilteredUsers = this.Users.Cast<ShopService.Apotheke>().Where(item => item.IsApproved);
+                    this.FilteredUsers = this.Users.Where(item => item.IsApproved);
                 }
                 else
                 {
@@ -331,9 +331,9 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
             else
             {
                 if (this.ShowOnlyActive)
-                    this.FilteredUsers = this.Users.Cast<MiniWebShop.ShopService.Apotheke>().Where(item => item.DisplayName.IndexOf(this.ApothekenFilterText, StringComparison.OrdinalIgnoreCase) >= 0 && item.IsApproved);
+                    this.FilteredUsers = this.Users.Where(item => item.DisplayName.IndexOf(this.ApothekenFilterText, StringComparison.OrdinalIgnoreCase) >= 0 && item.IsApproved);
                 else
-                    this.FilteredUsers = this.Users.Cast<MiniWebShop.ShopService.Apotheke>().Where(item => item.DisplayName.IndexOf(this.ApothekenFilterText, StringComparison.OrdinalIgnoreCase) >= 0);
+                    this.FilteredUsers = this.Users.Where(item => item.DisplayName.IndexOf(this.ApothekenFilterText, StringComparison.OrdinalIgnoreCase) >= 0);
             }
         }
 
