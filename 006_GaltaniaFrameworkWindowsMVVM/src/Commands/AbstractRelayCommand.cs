@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using Galtania.Framework.Common;
@@ -51,9 +50,7 @@ namespace Galtania.Framework.Windows.MVVM.Commands
 				// A delegate over an instance method yields the runtime type of its bound object;
 				// a static method has no target, so its declaring type is used; with no execute
 				// delegate the result is null.
-				var ownerType = ExecuteDelegate?.Target?.GetType() ?? ExecuteDelegate?.Method.DeclaringType;
-
-				return ownerType;
+				return ExecuteDelegate?.Target?.GetType() ?? ExecuteDelegate?.Method.DeclaringType;
 			}
 		}
 		#endregion // IRelayCommand Members
@@ -158,7 +155,7 @@ namespace Galtania.Framework.Windows.MVVM.Commands
 
 			// The attribute lookup runs once per command; the cached list is reused by later
 			// registrations and by UnregisterDependingActions.
-			_DependingProperties ??= DependsOnPropertyAttribute.GetDependingProperties((MemberInfo)CanExecuteDelegate.Method).AsArray();
+			_DependingProperties ??= DependsOnPropertyAttribute.GetDependingProperties(CanExecuteDelegate.Method).AsArray();
 
 			if (_DependingProperties.Count == 0)
 			{

@@ -132,9 +132,9 @@ namespace System.Windows
             {
                 var child = VisualTreeHelper.GetChild(source, i);
                 yield return child;
-                foreach (var parent in EnumerateChildren(child))
+                foreach (var descendant in EnumerateChildren(child))
                 {
-                    yield return parent;
+                    yield return descendant;
                 }
             }
         }

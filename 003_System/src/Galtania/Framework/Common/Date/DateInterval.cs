@@ -31,9 +31,9 @@ namespace Galtania.Framework.Common.Date
         public int Number { get; set; }
 
         public bool Equals(DateInterval other) {
-            // The cast makes != use the overloaded operator, which returns true for a non-null
-            // other and false for null without calling back into this method.
-            return other != (DateInterval)null && Part == other.Part && Number == other.Number;
+            // != uses the overloaded operator, which returns true for a non-null other and false
+            // for null without calling back into this method.
+            return other != null && Part == other.Part && Number == other.Number;
         }
 
         public override bool Equals(object obj) {

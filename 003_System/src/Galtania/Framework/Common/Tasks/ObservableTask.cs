@@ -108,7 +108,7 @@ namespace Galtania.Framework.Common.Tasks
                 if (Task.Status != System.Threading.Tasks.TaskStatus.Faulted) return null;
                 // A single inner exception is unwrapped so ErrorMessage shows the real error; with
                 // several, the whole AggregateException is returned.
-                return Task.Exception.InnerExceptions.Count == 1 ? Task.Exception.InnerExceptions[0] : Task.Exception as System.Exception;
+                return Task.Exception.InnerExceptions.Count == 1 ? Task.Exception.InnerExceptions[0] : Task.Exception;
             }
         }
 

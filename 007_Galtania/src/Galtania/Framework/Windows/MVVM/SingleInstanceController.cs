@@ -148,14 +148,14 @@ namespace Galtania.Framework.Windows.MVVM
                     }
                     finally
                     {
-                        if (pipeServer != null) ((IDisposable)pipeServer).Dispose();
+                        if (pipeServer != null) pipeServer.Dispose();
                     }
                     if (shouldListenForMoreArguments) StartListenForArguments();
                 }, null);
             }
             catch
             {
-                if (pipeServer != null) ((IDisposable)pipeServer).Dispose();
+                if (pipeServer != null) pipeServer.Dispose();
             }
         }
 
@@ -163,7 +163,7 @@ namespace Galtania.Framework.Windows.MVVM
         {
             try
             {
-                if (_PipeServer != null) ((IDisposable)_PipeServer).Dispose();
+                if (_PipeServer != null) _PipeServer.Dispose();
                 _PipeServer = null;
             }
             catch
