@@ -209,8 +209,6 @@ public partial class StatistikPanel : UserControl
 			chartGridViewUmsatz.ItemsSource = list;
 			base.DataContext = list;
 		}
-		_ = IsAbsatzVisible;
-		_ = IsUmsatzVisible;
 	}
 
 	private void gridButtonAbsatz_Click(object sender, RoutedEventArgs e)

@@ -471,7 +471,6 @@ namespace MiniWebShop.Pages.Einkauf
         private void dgPositions_Grouping(object sender, GridViewGroupingEventArgs e)
         {
             if (e.GroupDescriptor is ColumnGroupDescriptor &&
-                e.GroupDescriptor is ColumnGroupDescriptor &&
                 "LastOrderDate".Equals((((ColumnGroupDescriptor)e.GroupDescriptor).Column as GridViewDataColumn).DataMemberBinding.Path?.Path))
             {
                 e.GroupDescriptor.SortDirection = System.ComponentModel.ListSortDirection.Descending;
