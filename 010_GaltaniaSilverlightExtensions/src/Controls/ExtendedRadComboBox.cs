@@ -126,7 +126,7 @@ namespace Galtania.Silverlight.Extensions.Controls
             {
                 // the only exception are keyboard events coming from the Filter textbox because the
                 // FilterTextBox always has keyboard focus when the dropdown is open
-                // in MSEDA-1969 user tried to F1 in filter textbox and the F1 event firing helper did not fire
+                // a user pressing F1 in the filter textbox found that the F1 event firing helper did not fire
                 // hence we need this exception here
                 if (e.OriginalSource != _TbFilter)
                 {

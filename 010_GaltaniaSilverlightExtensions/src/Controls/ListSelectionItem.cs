@@ -652,7 +652,7 @@ namespace Galtania.Silverlight.Extensions.Controls
                 if (item != null && item.IsSelected)
                 {
                     // Close the drop down and notify the listener
-                    this.SelectItem(((ListBoxItem)item).DataContext);
+                    this.SelectItem(item.DataContext);
                     e.Handled = true;
                 }
             }

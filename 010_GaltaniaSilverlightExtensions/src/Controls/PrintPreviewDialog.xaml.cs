@@ -702,10 +702,10 @@ namespace Galtania.Silverlight.Extensions.Controls
 
             // Only a RadTableDocument carries a status message; any other document clears the old
             // one.
-            var document1 = Document as RadTableDocument;
-            if (document1 != null)
+            var tableDocument = Document as RadTableDocument;
+            if (tableDocument != null)
             {
-                this.StatusMessage = document1.StatusMessage;
+                this.StatusMessage = tableDocument.StatusMessage;
             }
             else
             {

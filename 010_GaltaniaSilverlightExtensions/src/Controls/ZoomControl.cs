@@ -627,8 +627,7 @@ namespace Galtania.Silverlight.Extensions.Controls
 		{
 			if (zoomDifference != 0)
 			{
-				Point zoomPoint = point;
-				Point visLoc = pnlLayoutRoot.TransformToVisual(this).Transform(zoomPoint);
+				Point visLoc = pnlLayoutRoot.TransformToVisual(this).Transform(point);
 				double newZoom = Zoom + zoomDifference;
 				double zoomStep = Math.Max(0.05, Math.Floor(Zoom) / 10);
 				newZoom = Math.Round(newZoom / zoomStep) * zoomStep;
@@ -639,8 +638,8 @@ namespace Galtania.Silverlight.Extensions.Controls
 				newZoom = Math.Min(MaxZoom, Math.Max(MinZoom, newZoom));
 				if (newZoom != Zoom)
 				{
-					double newX = zoomPoint.X - (visLoc.X / newZoom);
-					double newY = zoomPoint.Y - (visLoc.Y / newZoom);
+					double newX = point.X - (visLoc.X / newZoom);
+					double newY = point.Y - (visLoc.Y / newZoom);
 					Zoom = newZoom;
 					OffsetX = newX;
 					OffsetY = newY;

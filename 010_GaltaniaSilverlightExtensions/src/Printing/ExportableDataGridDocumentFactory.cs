@@ -88,10 +88,10 @@ namespace Galtania.Silverlight.Extensions.Printing
 		private void AddDataRows(Table table, IEnumerable<object> items, IList<IExportableDataGridColumn> columns)
 		{
 			var numberOfRowsToShow = Math.Min(items.Count(), MAX_TABLE_ROWS_LIMIT);
-			var eator = items.GetEnumerator();
-			for (int i = 0; i < numberOfRowsToShow && eator.MoveNext(); i++)
+			var enumerator = items.GetEnumerator();
+			for (int i = 0; i < numberOfRowsToShow && enumerator.MoveNext(); i++)
 			{
-				object item = eator.Current;
+				object item = enumerator.Current;
 				var tableRow = new TableRow();
 
 				for (int j = 0; j < columns.Count(); j++)

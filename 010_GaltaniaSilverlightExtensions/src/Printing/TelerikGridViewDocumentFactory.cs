@@ -195,9 +195,9 @@ namespace Galtania.Silverlight.Extensions.Printing
                 document.TableHeaderCells.AddRange(AddEmptyCells(row2, grid.GroupDescriptors.Count + index - currentLevel));
             }
 
-            foreach (var aggregateFunctionsCell in columns.Skip(index))
+            foreach (var aggregateColumn in columns.Skip(index))
             {
-                var aggregateResults = aggregateFunctionsCell.AggregateFunctions
+                var aggregateResults = aggregateColumn.AggregateFunctions
                     .Select(item => group.AggregateResults[item.FunctionName])
                                           .Where(item => item != null)
                                           .ToList();
@@ -232,8 +232,7 @@ namespace Galtania.Silverlight.Extensions.Printing
             {
                 foreach (IGroup subgroup in group.Subgroups)
                 {
-                    QueryableCollectionViewGroup subgroup1 = (QueryableCollectionViewGroup)subgroup;
-                    this.AddGroupRow(document, table, subgroup1, columns, grid, currentLevel + 1);
+                    this.AddGroupRow(document, table, (QueryableCollectionViewGroup)subgroup, columns, grid, currentLevel + 1);
                 }
             }
             else

@@ -47,9 +47,7 @@ namespace Galtania.Silverlight.Extensions.TypeExtensions
             }
 
             var ttv = uiElement.TransformToVisual(target);
-            var point = ttv.Transform(new Point(0, 0));
-
-            return point;
+            return ttv.Transform(new Point(0, 0));
         }
 
         #region AddFaultInformation()

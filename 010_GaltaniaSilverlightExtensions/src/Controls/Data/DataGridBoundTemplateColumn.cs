@@ -98,8 +98,8 @@ namespace Galtania.Silverlight.Extensions.Controls.Data
 					dataGridCell.Style = CellStyle;
 				}
 
-				((ContentControl)dataGridCell).Content = contentPresenter;
-				((FrameworkElement)dataGridCell).DataContext = dataItem;
+				dataGridCell.Content = contentPresenter;
+				dataGridCell.DataContext = dataItem;
 				contentPresenter.SetBinding(ContentPresenter.ContentProperty, Binding);
 				cellContent = contentPresenter;
 			}

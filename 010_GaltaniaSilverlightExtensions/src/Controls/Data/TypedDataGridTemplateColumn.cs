@@ -50,8 +50,8 @@ namespace Galtania.Silverlight.Extensions.Controls.Data
 					dataGridCell.Style = CellStyle;
 				}
 
-				((ContentControl)dataGridCell).Content = frameworkElement;
-				((FrameworkElement)dataGridCell).DataContext = dataItem;
+				dataGridCell.Content = frameworkElement;
+				dataGridCell.DataContext = dataItem;
 				cellContent = frameworkElement;
 			}
 			return cellContent;

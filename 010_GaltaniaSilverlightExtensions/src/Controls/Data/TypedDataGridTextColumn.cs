@@ -50,8 +50,8 @@ namespace Galtania.Silverlight.Extensions.Controls.Data
 					dataGridCell.Style = CellStyle;
 				}
 
-				((ContentControl)dataGridCell).Content = textBlock;
-				((FrameworkElement)dataGridCell).DataContext = dataItem;
+				dataGridCell.Content = textBlock;
+				dataGridCell.DataContext = dataItem;
 				textBlock.SetBinding(TextBlock.TextProperty, Binding);
 				cellContent = textBlock;
 			}

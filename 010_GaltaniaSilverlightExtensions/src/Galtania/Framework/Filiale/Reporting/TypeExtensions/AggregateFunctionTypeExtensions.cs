@@ -95,19 +95,19 @@ namespace Galtania.Framework.Filiale.Reporting.TypeExtensions
             Type propertyType = selectorExpression.ReturnType;
             Type propertyHostType = selectorExpression.Parameters[0].Type;
 
-            Type funcWithItemType = typeof(IEnumerable<>).MakeGenericType(propertyHostType);
-            ParameterExpression itemsParameterExpression = Expression.Parameter(funcWithItemType, "items");
+            Type itemsType = typeof(IEnumerable<>).MakeGenericType(propertyHostType);
+            ParameterExpression itemsParameterExpression = Expression.Parameter(itemsType, "items");
 
             Expression aggregate = CreateAggregateExpression(aggregateFunctionType, propertyHostType, propertyType,
                                                              itemsParameterExpression, selectorExpression);
 
-            Type aggregateFunctionType2 = typeof(AggregateFunction<,>).MakeGenericType(
+            Type functionType = typeof(AggregateFunction<,>).MakeGenericType(
                     propertyHostType, aggregate.Type);
-            AggregateFunction aggregateFunction = (AggregateFunction)Activator.CreateInstance(aggregateFunctionType2);
+            AggregateFunction aggregateFunction = (AggregateFunction)Activator.CreateInstance(functionType);
 
             aggregate = Expression.Lambda(aggregate, itemsParameterExpression);
 
-            aggregateFunctionType2.GetProperty("AggregationExpression").SetValue(aggregateFunction, aggregate, null);
+            functionType.GetProperty("AggregationExpression").SetValue(aggregateFunction, aggregate, null);
 
             return aggregateFunction;
         }
