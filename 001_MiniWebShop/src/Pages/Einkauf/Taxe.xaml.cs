@@ -190,7 +190,7 @@ namespace MiniWebShop.Pages.Einkauf
 
         /// <summary>
         /// IsBusy is set before the call, and WSCompl_AddToWarenkorb clears it after the service's
-        /// answer is processed.
+        /// answer is processed; a failed call clears it here.
         /// </summary>
         private async void WS_AddToWarenkorb(ArticleDetails article, int amount)
         {

@@ -57,7 +57,7 @@ namespace MiniWebShop.Pages.Kundenstatistik
 		/// Fetches the line items of one order. The grid is emptied first so items of the
 		/// previously selected order do not stay visible while the call runs. A successful call
 		/// passes the response to WSCompl_GetCustomerOrderPositions, which evaluates the service's
-		/// own result code; a transport failure only changes the status text.
+		/// own result code; a transport failure shows the error and stops loading.
 		/// </summary>
 		private async void WS_GetCustomerOrderPositions(string orderID)
 		{

@@ -338,8 +338,8 @@ namespace MiniWebShop.Pages.Verwaltung.ViewModels
         }
 
         /// <summary>
-        /// IsBusy is set here and reset only by the completion handler, which also stops the status
-        /// bar loading indicator.
+        /// IsBusy is set here and reset by the completion handler, or here when the call fails;
+        /// both also stop the status bar loading indicator.
         /// </summary>
         private async void LoadUsers()
         {
