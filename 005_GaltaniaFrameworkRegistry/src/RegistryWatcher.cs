@@ -15,16 +15,11 @@ namespace Galtania.Framework.Registry
 {
     public sealed class RegistryWatcher : IDisposable
     {
-        private static RegistryWatcher _Instance = new RegistryWatcher();
+        private static readonly RegistryWatcher _Instance = new RegistryWatcher();
         public static RegistryWatcher Instance
         {
             get
             {
-                if (_Instance == null)
-                {
-                    _Instance = new RegistryWatcher();
-                }
-
                 return _Instance;
             }
         }

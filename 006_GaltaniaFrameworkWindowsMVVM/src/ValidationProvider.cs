@@ -201,11 +201,6 @@ namespace Galtania.Framework.Windows.MVVM
         /// </summary>
         private bool UpdateInternal(string propertyName)
         {
-            if (propertyName == null)
-            {
-                return UpdateAll();
-            }
-
             if (!_ActionsByPropertyName.TryGetValue(propertyName, out var actions))
             {
                 // No delegates are registered, so any leftover errors are dropped; the result is
