@@ -247,8 +247,9 @@ namespace MiniWebShop.Pages.Sublieferanten
         #region Webservice-Completes        
 
         /// <summary>
-        /// Result 0 means saved and, when master data was sent, clears the unsaved-edits flag; -2 logs the user out; any other
-        /// value keeps IsEntryChanged as it was so a later switch still prompts.
+        /// Result 0 means saved and, when master data was sent, clears the unsaved-edits flag; -2
+        /// logs the user out; any other value keeps IsEntryChanged as it was so a later switch still
+        /// prompts.
         /// </summary>
         private void WSCompl_UpdateSubSupplier(UpdateSubSupplierResponse response, bool needrefresh)
         {

@@ -428,9 +428,7 @@ namespace MiniWebShop.Pages.Verwaltung
                     // load drops unsaved edits; a supplier reload leaves them alone.
                     if (extendedGrid == dgKundenArticles)
                     {
-                        dirtyArticles.Clear();
-                        pendingPriceArticles.Clear();
-                        btnUpdate.IsEnabled = false;
+                        discardPriceEdits();
                         NoDataKundenArticlesBorder.Visibility = System.Windows.Visibility.Collapsed;
                     }
 
@@ -519,6 +517,16 @@ namespace MiniWebShop.Pages.Verwaltung
                 list.CollectionChanged -= new System.Collections.Specialized.NotifyCollectionChangedEventHandler(articleList_CollectionChanged);
             }
             grid.ItemsSource = null;
+        }
+
+        /// <summary>
+        /// Drops the customer grid's unsaved price edits, as when that grid is reloaded or emptied.
+        /// </summary>
+        private void discardPriceEdits()
+        {
+            dirtyArticles.Clear();
+            pendingPriceArticles.Clear();
+            btnUpdate.IsEnabled = false;
         }
 
         /// <summary>
@@ -658,8 +666,7 @@ namespace MiniWebShop.Pages.Verwaltung
                 {
                     App.Current.StatusBar.SetStatusText("Geben Sie bitte mindestens " + MIN_SEARCH_LENGTH_KUNDEN.ToString() + " Buchstaben für die Suche ein.", "lbKunden_SelectionChanged");
                     clearArticleGrid(dgKundenArticles);
-                    dirtyArticles.Clear();
-                    btnUpdate.IsEnabled = false;
+                    discardPriceEdits();
                 }
 
                 // The warning is driven by the customer's right named PreferWawiPrices; with no
