@@ -300,15 +300,7 @@ namespace Galtania.Silverlight.Extensions.Structures
             }
             else
             {
-                for (int i = filteredList.Count - 1; i >= 0; i--)
-                {
-                    if (!this.Contains(filteredList[i]))
-                    {
-                        filteredList.RemoveAt(i);
-                    }
-                }
-
-                this.FilterList();
+                this.RefreshFilteredList();
             }
         }
 
@@ -339,20 +331,28 @@ namespace Galtania.Silverlight.Extensions.Structures
 
                 if (!raisedFromSorting)
                 {
-                    //bis list is already filteres - just check for removed items
-                    for(int i = filteredList.Count -1; i >= 0; i--)
-                    {
-                        T item = filteredList[i];
-                        if (!this.Contains(item))
-                        {
-                            filteredList.RemoveAt(i);
-                        }
-                            
-                    }
-
-                    this.FilterList();
+                    this.RefreshFilteredList();
                 }
             }
+        }
+
+        /// <summary>
+        /// Drops filtered items that are no longer in the list, then filters the list again.
+        /// </summary>
+        private void RefreshFilteredList()
+        {
+            //bis list is already filteres - just check for removed items
+            for(int i = filteredList.Count -1; i >= 0; i--)
+            {
+                T item = filteredList[i];
+                if (!this.Contains(item))
+                {
+                    filteredList.RemoveAt(i);
+                }
+                    
+            }
+
+            this.FilterList();
         }
 
         /// <summary>
