@@ -92,11 +92,11 @@ namespace Galtania.Silverlight.Extensions.Controls
         public const PageOrientation DefaultPageOrientation = PageOrientation.Portrait;
 
         public static readonly Size PageSizeA4 = new Size(793.7, 1122.5); // 210 x 297 mm
-        public static readonly Size PageSizeA5 = new Size(PageSizeA4.Width / 2, PageSizeA4.Height / 2);
-        public static readonly Size PageSizeA3 = new Size(PageSizeA4.Width * 2, PageSizeA4.Height * 2); // 420 x 594 mm - 16.53" x 23.38"
-        public static readonly Size PageSizeA2 = new Size(PageSizeA4.Width * 4, PageSizeA4.Height * 4);
-        public static readonly Size PageSizeA1 = new Size(PageSizeA4.Width * 8, PageSizeA4.Height * 8);
-        public static readonly Size PageSizeA0 = new Size(PageSizeA4.Width * 16, PageSizeA4.Height * 16);
+        public static readonly Size PageSizeA5 = new Size(PageSizeA4.Height / 2, PageSizeA4.Width);
+        public static readonly Size PageSizeA3 = new Size(PageSizeA4.Height, PageSizeA4.Width * 2); // 297 x 420 mm - 11.69" x 16.54"
+        public static readonly Size PageSizeA2 = new Size(PageSizeA4.Width * 2, PageSizeA4.Height * 2);
+        public static readonly Size PageSizeA1 = new Size(PageSizeA4.Height * 2, PageSizeA4.Width * 4);
+        public static readonly Size PageSizeA0 = new Size(PageSizeA4.Width * 4, PageSizeA4.Height * 4);
         public static readonly Size DefaultPageSize = PageSizeA4;
 
         /// <summary>
