@@ -341,8 +341,9 @@ namespace Galtania.Silverlight.Extensions.Controls
             }
             else
             {
-                var ch = (char)args.Key;
-                if (IsFilterEnabled && char.IsLetterOrDigit(ch))
+                // The virtual key code of a letter or digit key is its upper case ASCII character.
+                var ch = (char)KeyInterop.VirtualKeyFromKey(args.Key);
+                if (IsFilterEnabled && (char.IsAsciiLetterUpper(ch) || char.IsAsciiDigit(ch)))
                 {
                     // Convert the character to lower case if shift is not down and it's a letter.
                     if (!Keyboard.Modifiers.HasFlag(ModifierKeys.Shift) && char.IsUpper(ch))
