@@ -308,11 +308,19 @@ namespace MiniWebShop
                 else if (this.dictFilterResults.TryGetValue("*", out allItems) && allItems != null && allItems.Any())
                 {
                     // Uses the search text as a case-insensitive regular expression, so characters
-                    // such as "." act as pattern syntax, and an invalid pattern throws
-                    // ArgumentException here. Articles without SearchText are matched on
+                    // such as "." act as pattern syntax; a text that is no valid pattern, such as
+                    // "(", is matched literally. Articles without SearchText are matched on
                     // Bezeichnung. The filtered list is materialised and cached under the search
                     // text, so repeating that text is an exact cache hit.
-                    Regex filterPattern = new Regex(searchText, RegexOptions.IgnoreCase);
+                    Regex filterPattern;
+                    try
+                    {
+                        filterPattern = new Regex(searchText, RegexOptions.IgnoreCase);
+                    }
+                    catch (ArgumentException)
+                    {
+                        filterPattern = new Regex(Regex.Escape(searchText), RegexOptions.IgnoreCase);
+                    }
                     localResults = allItems.Where(item => filterPattern.IsMatch(item.SearchText ?? item.Bezeichnung)).ToList();
                     this.dictFilterResults.Add(searchText, localResults);
                     result = true;
