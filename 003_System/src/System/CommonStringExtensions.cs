@@ -253,7 +253,7 @@ namespace System
 			byte[] salt = new byte[12];
 			RG.GetBytes(salt);
 
-			byte[] plainText = System.Text.Encoding.Default.GetBytes(source);
+			byte[] plainText = System.Text.Encoding.UTF8.GetBytes(source);
 
 			byte[] initVector;
 			byte[] cipherTextBytes;
